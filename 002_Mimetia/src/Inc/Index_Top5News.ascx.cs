@@ -1,0 +1,53 @@
+namespace Mimetia.Inc
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using Mimetia.Core;
+
+	public class Index_Top5News :System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.Repeater Repeater1;
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+            if (!this.Page.IsPostBack)
+			{
+				Repeater1.DataSource = News.GetManPageNews(5);
+				Repeater1.DataBind() ;
+			}
+		}
+
+		//截取主题
+		public string GetTitle(string title, byte length)
+		{
+			if (title.Length <= length)
+				return title;
+			else
+				return title.Substring(0,length) + "...";
+
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

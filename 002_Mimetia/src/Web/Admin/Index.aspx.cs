@@ -1,0 +1,52 @@
+namespace Mimetia.Web.Admin
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using Mimetia.Core;
+
+	public class Index : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.Label lblFooter;
+		protected System.Web.UI.WebControls.Label lblCopyright;
+		protected string userName;
+		protected string WebName;
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			WebName=System.Configuration.ConfigurationSettings.AppSettings["Jalrirex_WebName"];
+			if (!IsPostBack)
+			{
+				if (Public.GetAdminCookie("UserName") != "")
+				{
+					userName = Request.Cookies["JalrirexZjAdmin"]["UserName"].ToString();
+					return;
+				}
+				Response.Redirect ("Login.aspx",false);
+			}
+
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

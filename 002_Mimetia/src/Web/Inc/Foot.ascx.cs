@@ -1,0 +1,68 @@
+namespace Mimetia.Web.Inc
+{
+	using System;
+	using System.Data;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using Mimetia.Core;
+
+	public class Foot : System.Web.UI.UserControl
+	{
+		protected string WebName;
+		protected string WebUrl;
+		protected System.Web.UI.HtmlControls.HtmlTableRow TRStatInfo;
+		protected string appPath;
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+
+			this.appPath=Request.ApplicationPath=="/"?"":Request.ApplicationPath;
+			if(System.Configuration.ConfigurationSettings.AppSettings["Jalrirex_IsShowCount"].ToString()=="1")
+			{
+				//显示统计信息
+				TRStatInfo.Visible=true;
+			}
+			else
+			{
+				TRStatInfo.Visible=false;
+			}
+
+			if(! Page.IsPostBack)
+			{
+				DataRow dr=Config.GetWebConfigInfo();
+				if (dr!=null)
+				{
+					WebName=dr["webname"].ToString();
+					WebUrl=dr["weburl"].ToString();
+				}
+				else
+				{
+					WebName="百姓房产中介系统V1.0";
+					WebUrl="http://www.houseagency.example";
+				}
+			}		
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
