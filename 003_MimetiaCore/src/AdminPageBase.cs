@@ -18,7 +18,7 @@ namespace Mimetia.Core
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
-			string AdminUser = Public.GetAdminCookie("Admin_User");
+			string AdminUser = Public.GetAdminCookie("UserName");
 			// 如果Cookie存在，则通过
 			if(AdminUser != "")
 			{

@@ -379,7 +379,7 @@ namespace Mimetia.Core
         public static string GetLogoPath(int vipId)
         {
             string strSql = "";
-            strSql = "SELECT LogoPath FROM VipUsers WHERE VipId=" + vipId;
+            strSql = "SELECT LogoPath FROM VipCompany WHERE VipId=" + vipId;
             object objValue = AccessHelper.ExecuteScalar(strSql);
             if (objValue != null)
             {

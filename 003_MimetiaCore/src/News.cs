@@ -53,7 +53,7 @@ namespace Mimetia.Core
             // Access and SQL Server use different functions for the current time, now() and
             // getdate(). So each provider gets its own copy of the statement, and a change to one
             // branch must also be made in the other.
-            if (Config.GetDbType == GetDbType.Access)
+            if (Config.GetDbType == DbType.Access)
             {
                 // Each edit moves News_Date to the time of the update. Lists ordered by News_Date
                 // DESC therefore show recently edited items first.
@@ -106,7 +106,7 @@ namespace Mimetia.Core
             string connectionString = AccessHelper.CONN_STRING_ACCESS;
             // Access takes the form "DELETE * FROM", and the other provider takes the plain
             // "DELETE FROM".
-            if (Config.GetDbType == GetDbType.Access)
+            if (Config.GetDbType == DbType.Access)
             {
                 strSql = "DELETE * FROM News WHERE News_ID=" + News_ID + ";";
             }

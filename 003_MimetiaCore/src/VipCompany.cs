@@ -46,7 +46,7 @@ namespace Mimetia.Core
 			if(dr!=null)
 			{
 				string vipId=dr["VipId"].ToString();
-				if( Config.GetDbType== Config.DbType.Access)
+				if( Config.GetDbType== DbType.Access)
 				{
 					sql="UPDATE VipCompany SET LoginNum=LoginNum+1,LastLoginTime=now() WHERE VipId=" + vipId;
 				}

@@ -56,7 +56,7 @@ namespace Mimetia.Web
 			Application["counter"] = counterobject;
 
 			//写入文件
-			string currentDir = Server.MapPath("counter.txt");
+			string currentDir = Server.MapPath("~/counter.txt");
 			StreamWriter sw = new StreamWriter(currentDir, false);
 			sw.WriteLine(counter);
 			sw.Close();

@@ -78,7 +78,7 @@ namespace Mimetia.Web
 				this.lblMsg.Text = "如果您决定注册成为我们的会员，必须接受我们的服务条款！";
 				return;
 			}
-			UserInfo userinfo = new UserInfo();
+			Mimetia.Core.UserInfo userinfo = new Mimetia.Core.UserInfo();
 			userinfo.UserName = Public.CheckStrInput(this.txtUserName.Value);
 			userinfo.UserPass = Public.CheckStrInput(this.txtPassword.Value);
 			userinfo.Question = Public.CheckStrInput(this.txtQuestion.Value);

@@ -7,10 +7,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Configuration;
-using Mimetia.Core;
 
 namespace Mimetia.Web.Admin
 {
+	using Mimetia.Core;
+
 	/// <summary>
 	/// Manage_News 的摘要说明。
 	/// </summary>

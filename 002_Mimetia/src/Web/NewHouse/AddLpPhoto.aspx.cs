@@ -193,7 +193,7 @@ namespace Mimetia.Web.NewHouse
                     throw new Exception("参数错误！");
             }
 
-            string _sql = "UPDATE ralmetia_lp SET " + _FieldName + "='" + Photo_Url + "' WHERE Lp_ID=" + System.Convert.ToInt32(Lp_ID);
+            string _sql = "UPDATE mfzf_lp SET " + _FieldName + "='" + Photo_Url + "' WHERE Lp_ID=" + System.Convert.ToInt32(Lp_ID);
             Mimetia.Core.AccessHelper.ExecuteNonQuery(_sql);
         }
 	}

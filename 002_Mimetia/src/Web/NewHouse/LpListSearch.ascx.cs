@@ -68,7 +68,7 @@ namespace Mimetia.Web.NewHouse {
             string _HouseTypeId = dropHouseType.SelectedValue;
             string _AvevPrice = dropAvgPrice.SelectedValue;
             string _Condition = "";
-            string _Sql = "SELECT Lp_ID,LpName,Area_ID,AvgPrice,IntoTime,Developer,Tel FROM ralmetia_lp WHERE 1=1 ";
+            string _Sql = "SELECT Lp_ID,LpName,Area_ID,AvgPrice,IntoTime,Developer,Tel FROM mfzf_lp WHERE 1=1 ";
 
 
             if (_AreaId != "-1") {

@@ -18,7 +18,7 @@ namespace Mimetia.Web.NewHouse {
             // 在此处放置用户代码以初始化页面
             string strSql = "";
 
-            strSql = "SELECT TOP " + TopN + " Lp_ID,LpName,(SELECT Area_Name FROM Area WHERE Area.Area_ID=ralmetia_lp.Area_ID) AS AreaName,Ht_NameList AS HtName,Addr,AvgPrice,Hits,LpWjImage,SellTime FROM ralmetia_lp ORDER BY Lp_ID DESC";
+            strSql = "SELECT TOP " + TopN + " Lp_ID,LpName,(SELECT Area_Name FROM Area WHERE Area.Area_ID=mfzf_lp.Area_ID) AS AreaName,Ht_NameList AS HtName,Addr,AvgPrice,Hits,LpWjImage,SellTime FROM mfzf_lp ORDER BY Lp_ID DESC";
             ReptLpList.DataSource = AccessHelper.ExecuteDataTable(strSql);
             ReptLpList.DataBind();
         }

@@ -1,0 +1,317 @@
+-- Mimetia database: the tables of the Access file that the code reads and writes, made in SQLite
+-- (see stubs/OleDb). Declared types give the .NET types Jet gives: INT Int32, SMALLINT Int16,
+-- TINYINT Byte, DOUBLE Double, DATETIME DateTime, TEXT String; AUTOINCREMENT keys read as Int32.
+-- Text compares without case, as Jet does.
+
+CREATE TABLE Config (
+  ID INT PRIMARY KEY,
+  weburl TEXT COLLATE NOCASE DEFAULT '',
+  webname TEXT COLLATE NOCASE DEFAULT '',
+  webemail TEXT COLLATE NOCASE DEFAULT '',
+  weblinkman TEXT COLLATE NOCASE DEFAULT '',
+  webtel1 TEXT COLLATE NOCASE DEFAULT '',
+  webtel2 TEXT COLLATE NOCASE DEFAULT '',
+  webexpire SMALLINT DEFAULT 0,
+  webtype TINYINT DEFAULT 0,
+  EnableOrder TINYINT DEFAULT 0,
+  EnableUrlReWrite TINYINT DEFAULT 0,
+  EnableUploadImage TINYINT DEFAULT 1,
+  EnableImageAuditing TINYINT DEFAULT 0,
+  UrlReWriteExtName TEXT COLLATE NOCASE DEFAULT '.aspx',
+  webabout TEXT COLLATE NOCASE DEFAULT '',
+  webmzsm TEXT COLLATE NOCASE DEFAULT '',
+  webmap TEXT COLLATE NOCASE DEFAULT '',
+  weblinkus TEXT COLLATE NOCASE DEFAULT ''
+);
+
+CREATE TABLE News_Admin (
+  Admin_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Admin_Name TEXT COLLATE NOCASE DEFAULT '',
+  Admin_UserName TEXT COLLATE NOCASE NOT NULL UNIQUE,
+  Admin_Password TEXT COLLATE NOCASE DEFAULT '',
+  Admin_RightValue TEXT COLLATE NOCASE DEFAULT '',
+  Admin_Level TINYINT DEFAULT 0,
+  Admin_State TINYINT DEFAULT 1
+);
+
+CREATE TABLE Area (
+  Area_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Area_Name TEXT COLLATE NOCASE DEFAULT '',
+  Area_OrderID INT DEFAULT 0
+);
+
+CREATE TABLE HouseType (
+  Ht_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Ht_Name TEXT COLLATE NOCASE DEFAULT '',
+  Ht_OrderID INT DEFAULT 0
+);
+
+CREATE TABLE HouseDict (
+  id INTEGER PRIMARY KEY AUTOINCREMENT,
+  TypeId TEXT COLLATE NOCASE DEFAULT '',
+  TypeValue TEXT COLLATE NOCASE DEFAULT '',
+  OrderId INT DEFAULT 0
+);
+
+CREATE TABLE News (
+  News_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Cat_ID INT DEFAULT 0,
+  News_Title TEXT COLLATE NOCASE DEFAULT '',
+  News_Author TEXT COLLATE NOCASE DEFAULT '',
+  News_From TEXT COLLATE NOCASE DEFAULT '',
+  News_KeyWord TEXT COLLATE NOCASE DEFAULT '',
+  News_Content TEXT COLLATE NOCASE DEFAULT '',
+  News_IsPicture TINYINT DEFAULT 0,
+  News_Summary TEXT COLLATE NOCASE DEFAULT '',
+  News_State TINYINT DEFAULT 0,
+  News_Date DATETIME DEFAULT (datetime('now','localtime')),
+  News_Hits INT DEFAULT 0,
+  News_Type TINYINT DEFAULT 0
+);
+
+CREATE TABLE News_Cat (
+  Cat_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Cat_Name TEXT COLLATE NOCASE DEFAULT '',
+  Cat_OrderID INT DEFAULT 0
+);
+
+CREATE TABLE News_Gg (
+  Gg_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Gg_Title TEXT COLLATE NOCASE DEFAULT '',
+  Gg_Author TEXT COLLATE NOCASE DEFAULT '',
+  Gg_Content TEXT COLLATE NOCASE DEFAULT '',
+  Gg_Date DATETIME DEFAULT (datetime('now','localtime')),
+  Gg_Hits INT DEFAULT 0,
+  Gg_State TINYINT DEFAULT 0
+);
+
+CREATE TABLE Feedback (
+  fb_id INTEGER PRIMARY KEY AUTOINCREMENT,
+  pic_id INT DEFAULT 0,
+  name TEXT COLLATE NOCASE DEFAULT '',
+  sex TINYINT DEFAULT 0,
+  email TEXT COLLATE NOCASE DEFAULT '',
+  title TEXT COLLATE NOCASE DEFAULT '',
+  content TEXT COLLATE NOCASE DEFAULT '',
+  ip TEXT COLLATE NOCASE DEFAULT '',
+  state TINYINT DEFAULT 0,
+  hits INT DEFAULT 0,
+  reply TEXT COLLATE NOCASE,
+  addtime DATETIME DEFAULT (datetime('now','localtime'))
+);
+
+-- rcount: 1 when the message has a reply
+CREATE VIEW view_get_feedback AS
+  SELECT fb_id, pic_id, name, title, hits,
+    CASE WHEN reply IS NULL OR reply = '' THEN 0 ELSE 1 END AS rcount, addtime, state
+  FROM Feedback ORDER BY addtime DESC;
+
+CREATE TABLE RentSell (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Type TINYINT DEFAULT 1,
+  User_ID INT DEFAULT 0,
+  VipId INT DEFAULT 0,
+  Area_ID INT DEFAULT 0,
+  Ht_ID INT DEFAULT 0,
+  IsAgency TINYINT DEFAULT 1,
+  Addr TEXT COLLATE NOCASE DEFAULT '',
+  Square DOUBLE DEFAULT 0,
+  Price DOUBLE DEFAULT 0,
+  Direction TEXT COLLATE NOCASE DEFAULT '',
+  floor1 INT DEFAULT 0,
+  floor2 INT DEFAULT 0,
+  FYHX TEXT COLLATE NOCASE DEFAULT '',
+  ZXQK TEXT COLLATE NOCASE DEFAULT '',
+  JCSS TEXT COLLATE NOCASE DEFAULT '',
+  PTSS TEXT COLLATE NOCASE DEFAULT '',
+  JTQK TEXT COLLATE NOCASE DEFAULT '',
+  Other TEXT COLLATE NOCASE DEFAULT '',
+  LinkMan TEXT COLLATE NOCASE DEFAULT '',
+  Tel1 TEXT COLLATE NOCASE DEFAULT '',
+  Tel2 TEXT COLLATE NOCASE DEFAULT '',
+  Email TEXT COLLATE NOCASE DEFAULT '',
+  Expire TINYINT DEFAULT 7,
+  IpAddr TEXT COLLATE NOCASE DEFAULT '',
+  ImageUrl TEXT COLLATE NOCASE,
+  ImageState SMALLINT DEFAULT 0,
+  AddTime DATETIME DEFAULT (datetime('now','localtime')),
+  State TINYINT DEFAULT 1,
+  IsTj TINYINT DEFAULT 0,
+  Hits INT DEFAULT 0
+);
+
+CREATE TABLE Need (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Type TINYINT DEFAULT 1,
+  User_ID INT DEFAULT 0,
+  VipId INT DEFAULT 0,
+  Area_ID INT DEFAULT 0,
+  Ht_ID INT DEFAULT 0,
+  IsAgency TINYINT DEFAULT 1,
+  Addr TEXT COLLATE NOCASE DEFAULT '',
+  Square DOUBLE DEFAULT 0,
+  Price DOUBLE DEFAULT 0,
+  FYHX TEXT COLLATE NOCASE DEFAULT '',
+  ZXQK TEXT COLLATE NOCASE DEFAULT '',
+  Other TEXT COLLATE NOCASE DEFAULT '',
+  LinkMan TEXT COLLATE NOCASE DEFAULT '',
+  Tel1 TEXT COLLATE NOCASE DEFAULT '',
+  Tel2 TEXT COLLATE NOCASE DEFAULT '',
+  Email TEXT COLLATE NOCASE DEFAULT '',
+  Expire TINYINT DEFAULT 7,
+  IpAddr TEXT COLLATE NOCASE DEFAULT '',
+  AddTime DATETIME DEFAULT (datetime('now','localtime')),
+  State TINYINT DEFAULT 1,
+  IsTj TINYINT DEFAULT 0,
+  Hits INT DEFAULT 0
+);
+
+CREATE TABLE mfzf_lp (
+  Lp_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  VipId INT DEFAULT 0,
+  Area_ID INT DEFAULT 0,
+  Ht_NameList TEXT COLLATE NOCASE DEFAULT '',
+  LpName TEXT COLLATE NOCASE DEFAULT '',
+  Addr TEXT COLLATE NOCASE DEFAULT '',
+  Square TEXT COLLATE NOCASE DEFAULT '',
+  lhl TEXT COLLATE NOCASE DEFAULT '',
+  Age TEXT COLLATE NOCASE DEFAULT '',
+  Jzxs TEXT COLLATE NOCASE DEFAULT '',
+  AvgPrice INT DEFAULT 0,
+  zxbz TEXT COLLATE NOCASE DEFAULT '',
+  hxmzfw TEXT COLLATE NOCASE DEFAULT '',
+  IntoTime DATETIME DEFAULT (datetime('now','localtime')),
+  SellTime DATETIME DEFAULT (datetime('now','localtime')),
+  lpzt TEXT COLLATE NOCASE DEFAULT '',
+  HeatType TEXT COLLATE NOCASE DEFAULT '',
+  wyf TEXT COLLATE NOCASE DEFAULT '',
+  jtqk TEXT COLLATE NOCASE DEFAULT '',
+  ptss TEXT COLLATE NOCASE DEFAULT '',
+  Developer TEXT COLLATE NOCASE DEFAULT '',
+  PayType TEXT COLLATE NOCASE DEFAULT '',
+  Tel TEXT COLLATE NOCASE DEFAULT '',
+  Intro TEXT COLLATE NOCASE DEFAULT '',
+  LpWjImage TEXT COLLATE NOCASE DEFAULT '',
+  LpJtImage TEXT COLLATE NOCASE DEFAULT '',
+  LpShowType TINYINT DEFAULT 0,
+  LpScore DOUBLE DEFAULT 0,
+  LpAddScoreNum INT DEFAULT 0,
+  Hits INT DEFAULT 0,
+  xq TEXT COLLATE NOCASE DEFAULT ''
+);
+
+CREATE TABLE mfzf_LpPhoto (
+  Photo_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Lp_ID INT DEFAULT 0,
+  Photo_Type TINYINT DEFAULT 1,
+  Photo_Title TEXT COLLATE NOCASE DEFAULT '',
+  Photo_Url TEXT COLLATE NOCASE DEFAULT '',
+  Photo_IsTj TINYINT DEFAULT 0
+);
+
+CREATE TABLE mfzf_VipSjPhoto (
+  Photo_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Vip_ID INT DEFAULT 0,
+  Photo_Title TEXT COLLATE NOCASE DEFAULT '',
+  Photo_Url TEXT COLLATE NOCASE DEFAULT ''
+);
+
+CREATE TABLE mfzf_LpNews (
+  VipNews_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  VipId INT DEFAULT 0,
+  LpNews_Title TEXT COLLATE NOCASE DEFAULT '',
+  LpNews_Author TEXT COLLATE NOCASE DEFAULT '',
+  LpNews_Content TEXT COLLATE NOCASE DEFAULT '',
+  LpNews_State TINYINT DEFAULT 0,
+  LpNews_Date DATETIME DEFAULT (datetime('now','localtime')),
+  LpNews_Hits INT DEFAULT 0
+);
+
+CREATE TABLE mfzf_stat (
+  ID INT PRIMARY KEY,
+  TotalCount INT DEFAULT 0
+);
+
+CREATE TABLE VipCompany (
+  VipId INTEGER PRIMARY KEY AUTOINCREMENT,
+  TypeId TINYINT DEFAULT 4,
+  UserName TEXT COLLATE NOCASE DEFAULT '',
+  UserPass TEXT COLLATE NOCASE DEFAULT '',
+  CompanyName TEXT COLLATE NOCASE DEFAULT '',
+  Addr TEXT COLLATE NOCASE DEFAULT '',
+  Post TEXT COLLATE NOCASE DEFAULT '',
+  LinkMan TEXT COLLATE NOCASE DEFAULT '',
+  Tel TEXT COLLATE NOCASE DEFAULT '',
+  Fax TEXT COLLATE NOCASE DEFAULT '',
+  Email TEXT COLLATE NOCASE DEFAULT '',
+  Url TEXT COLLATE NOCASE DEFAULT '',
+  LogoPath TEXT COLLATE NOCASE DEFAULT '',
+  Logo2Path TEXT COLLATE NOCASE DEFAULT '',
+  JobInfo TEXT COLLATE NOCASE DEFAULT '',
+  Intro TEXT COLLATE NOCASE DEFAULT '',
+  Note TEXT COLLATE NOCASE DEFAULT '',
+  ApplyTime DATETIME DEFAULT (datetime('now','localtime')),
+  IsPass TINYINT DEFAULT 0,
+  IsAllowModify TINYINT DEFAULT 1,
+  IsTj TINYINT DEFAULT 0,
+  Hits INT DEFAULT 0,
+  LoginNum INT DEFAULT 0,
+  LastLoginTime DATETIME,
+  MaxZjNum INT DEFAULT 0,
+  MaxGrNum INT DEFAULT 0
+);
+
+CREATE TABLE VipType (
+  VipType_ID TINYINT PRIMARY KEY,
+  VipType_Name TEXT COLLATE NOCASE DEFAULT '',
+  VipType_OrderID INT DEFAULT 0
+);
+
+CREATE TABLE TextLinks (
+  linkid INTEGER PRIMARY KEY AUTOINCREMENT,
+  linkname TEXT COLLATE NOCASE DEFAULT '',
+  linkurl TEXT COLLATE NOCASE DEFAULT '',
+  linktitle TEXT COLLATE NOCASE DEFAULT '',
+  linkidorder INT DEFAULT 0,
+  linkState TINYINT DEFAULT 1
+);
+
+CREATE TABLE Imagelinks (
+  linkid INTEGER PRIMARY KEY AUTOINCREMENT,
+  imagelinks TEXT COLLATE NOCASE DEFAULT '',
+  linkurl TEXT COLLATE NOCASE DEFAULT '',
+  linktitle TEXT COLLATE NOCASE DEFAULT '',
+  linkidorder INT DEFAULT 0,
+  linkState TINYINT DEFAULT 1
+);
+
+CREATE TABLE FreeInfo_Photo (
+  Photo_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Type_ID INT DEFAULT 0,
+  Info_ID INT DEFAULT 0,
+  Photo_Url TEXT COLLATE NOCASE DEFAULT ''
+);
+
+-- Rows the program needs to start
+INSERT INTO Config (ID, weburl, webname, webemail, weblinkman, webtel1, webtel2, webtype,
+  EnableOrder, EnableUrlReWrite, EnableUploadImage, EnableImageAuditing, UrlReWriteExtName,
+  webabout, webmzsm, webmap, weblinkus)
+VALUES (0, 'http://127.0.0.1:8080/', 'Mimetia房产网', 'webmaster@localhost', '管理员', '0000-0000000', '', 0,
+  1, 0, 1, 0, '.aspx',
+  '<p>关于我们</p>', '<p>免责声明</p>', '<p>网站地图</p>', '<p>联系我们</p>');
+
+INSERT INTO News_Admin (Admin_Name, Admin_UserName, Admin_Password, Admin_RightValue, Admin_Level, Admin_State)
+VALUES ('系统管理员', 'admin', 'admin', '', 1, 1);
+
+INSERT INTO Area (Area_Name, Area_OrderID) VALUES ('东城区', 1), ('西城区', 2), ('南城区', 3), ('北城区', 4);
+
+INSERT INTO HouseType (Ht_Name, Ht_OrderID) VALUES ('普通住宅', 1), ('公寓', 2), ('别墅', 3), ('写字楼', 4), ('商铺', 5);
+
+INSERT INTO News_Cat (Cat_Name, Cat_OrderID) VALUES ('房产新闻', 1), ('政策法规', 2), ('楼市动态', 3);
+
+INSERT INTO VipType (VipType_ID, VipType_Name, VipType_OrderID) VALUES (1, 'Vip开发商', 1), (2, 'Vip中介', 2), (3, 'Vip商家', 3), (4, 'Vip个人', 4);
+
+INSERT INTO HouseDict (TypeId, TypeValue, OrderId) VALUES
+  ('CX', '朝南', 1), ('CX', '朝北', 2), ('CX', '东西', 3), ('CX', '南北通透', 4),
+  ('HX', '一室一厅', 1), ('HX', '两室一厅', 2), ('HX', '三室两厅', 3),
+  ('ZX', '毛坯', 1), ('ZX', '简单装修', 2), ('ZX', '精装修', 3);

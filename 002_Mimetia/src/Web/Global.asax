@@ -1,0 +1,1 @@
+<%@ Application Inherits="Mimetia.Web.Global" Language="C#" %>
