@@ -29,7 +29,15 @@ namespace Mimetia.Core
             /// <summary>
             /// 邮件恢复邮件
             /// </summary>
-            PasswordRecovery = 3
+            PasswordRecovery = 3,
+            /// <summary>
+            /// 会员取回密码邮件
+            /// </summary>
+            GetPwd = 4,
+            /// <summary>
+            /// Vip会员取回登录信息邮件
+            /// </summary>
+            VipUserFindLoginInfo = 5
         }
 
         /// <summary>

@@ -292,6 +292,22 @@ CREATE TABLE FreeInfo_Photo (
   Photo_Url TEXT COLLATE NOCASE DEFAULT ''
 );
 
+CREATE TABLE Users (
+  User_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  UserName TEXT COLLATE NOCASE NOT NULL UNIQUE,
+  UserPass TEXT COLLATE NOCASE DEFAULT '',
+  Question TEXT COLLATE NOCASE DEFAULT '',
+  Answer TEXT COLLATE NOCASE DEFAULT '',
+  Name TEXT COLLATE NOCASE DEFAULT '',
+  Sex TINYINT DEFAULT 1,
+  Tel1 TEXT COLLATE NOCASE DEFAULT '',
+  Tel2 TEXT COLLATE NOCASE DEFAULT '',
+  Email TEXT COLLATE NOCASE DEFAULT '',
+  LoginNum INT DEFAULT 0,
+  -- 1 enabled, 0 disabled
+  State TINYINT DEFAULT 1
+);
+
 -- Rows the program needs to start
 INSERT INTO Config (ID, weburl, webname, webemail, weblinkman, webtel1, webtel2, webtype,
   EnableOrder, EnableUrlReWrite, EnableUploadImage, EnableImageAuditing, UrlReWriteExtName,
