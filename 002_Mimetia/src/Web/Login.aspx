@@ -14,6 +14,7 @@
 <p><asp:ImageButton id="imgLogin" runat="server" ImageUrl="images/blank.gif" Width="60" Height="22" BorderWidth="1" AlternateText="登录" ToolTip="登录" /></p>
 <p><asp:Label id="lblMsg" runat="server" ForeColor="Red" /></p>
 <p><a href="Register.aspx">注册新会员</a> | <a href="Forget.aspx">忘记密码</a></p>
+<p><a href="Vip/VipForget.aspx">VIP会员找回登录信息</a></p>
 </form>
 </body>
 </html>

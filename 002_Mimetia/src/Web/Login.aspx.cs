@@ -82,6 +82,26 @@ namespace Mimetia.Web
 			}
 			else
 			{
+				// 会员中没有，再验证Vip会员
+				DataRow vipDr = Mimetia.Core.VipCompany.Login(UserName, UserPass);
+				if (vipDr != null)
+				{
+					System.Text.Encoding gb2312 = System.Text.Encoding.GetEncoding("GB2312");
+					HttpCookie cookie = new HttpCookie("VipUser");
+					cookie["VipId"] = vipDr["VipId"].ToString();
+					cookie["TypeId"] = vipDr["TypeId"].ToString();
+					cookie["UserName"] = HttpUtility.UrlEncode(vipDr["UserName"].ToString(), gb2312);
+					cookie["LinkMan"] = HttpUtility.UrlEncode(vipDr["LinkMan"].ToString(), gb2312);
+					cookie["Tel"] = HttpUtility.UrlEncode(vipDr["Tel"].ToString(), gb2312);
+					cookie["Fax"] = HttpUtility.UrlEncode(vipDr["Fax"].ToString(), gb2312);
+					cookie["Email"] = HttpUtility.UrlEncode(vipDr["Email"].ToString(), gb2312);
+					cookie["CompanyName"] = HttpUtility.UrlEncode(vipDr["CompanyName"].ToString(), gb2312);
+					cookie["LoginNum"] = (Convert.ToInt32(vipDr["LoginNum"]) + 1).ToString();
+					cookie["MaxZjNum"] = vipDr["MaxZjNum"].ToString();
+					cookie["MaxGrNum"] = vipDr["MaxGrNum"].ToString();
+					Response.Cookies.Add(cookie);
+					Response.Redirect("MyVip/frame.aspx",true);
+				}
 				this.lblMsg.Text = "登录失败，请重试！";
 			}
 		}

@@ -20,6 +20,9 @@ namespace Mimetia.Web
 			// Login info is removed before the redirect. Redirect without false ends the response,
 			// so nothing after it runs.
 			Mimetia.Web.Utility.RemoveLoginInfo();
+			HttpCookie vipCookie = new HttpCookie("VipUser");
+			vipCookie.Expires = DateTime.Now.AddDays(-1);
+			Response.Cookies.Add(vipCookie);
 			Response.Redirect("Login.aspx");
 		}
 
