@@ -167,7 +167,7 @@ namespace Mimetia.Web.MyVip
             _VipCompanyInfo.Logo2Path = _Logo2Path;
             Mimetia.Core.VipCompany.UpdateAdvVipCompany(_VipCompanyInfo);
 
-            Response.Redirect("index.aspx", false);
+            Response.Redirect("frame.aspx", false);
 
 
         }

@@ -112,7 +112,7 @@ namespace Mimetia.Web.MyVip
 			vipinfo.Note  = noteStr;				
 		
 			VipCompany.UpdateVipCompany(vipinfo);
-			Response.Redirect("index.aspx",false);
+			Response.Redirect("frame.aspx",false);
 			
 
 		}
