@@ -308,6 +308,24 @@ CREATE TABLE Users (
   State TINYINT DEFAULT 1
 );
 
+-- Ads (Core.AD, entity AdInfo); ADID is the ad's name that AD/Open.aspx?ADID= looks up
+CREATE TABLE AD (
+  Id INTEGER PRIMARY KEY AUTOINCREMENT,
+  ADID TEXT COLLATE NOCASE DEFAULT '',
+  ADType SMALLINT DEFAULT 0,
+  ADSrc TEXT COLLATE NOCASE DEFAULT '',
+  ADWidth INT DEFAULT 0,
+  ADHeight INT DEFAULT 0,
+  ADLink TEXT COLLATE NOCASE DEFAULT '',
+  ADAlt TEXT COLLATE NOCASE DEFAULT '',
+  ADNote TEXT COLLATE NOCASE DEFAULT '',
+  ADViews INT DEFAULT 0,
+  ADHits INT DEFAULT 0,
+  ADStopViews INT DEFAULT -1,
+  ADStopHits INT DEFAULT -1,
+  ADStopDate DATETIME DEFAULT (datetime('now','localtime'))
+);
+
 -- Rows the program needs to start
 INSERT INTO Config (ID, weburl, webname, webemail, weblinkman, webtel1, webtel2, webtype,
   EnableOrder, EnableUrlReWrite, EnableUploadImage, EnableImageAuditing, UrlReWriteExtName,

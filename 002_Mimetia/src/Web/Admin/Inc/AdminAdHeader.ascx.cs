@@ -1,0 +1,21 @@
+namespace Mimetia.Web.Admin.Inc
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+
+	/// <summary>
+	///		AdminAdHeader 的摘要说明。
+	/// </summary>
+	public class AdminAdHeader : System.Web.UI.UserControl
+	{
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			
+		}
+
+	}
+}
