@@ -76,7 +76,7 @@ namespace Mimetia.Web.NewHouse {
                 _Condition = _Condition + " 地区：" + dropArea.SelectedItem.Text;
             }
             if (dropHouseType.SelectedValue != "-1") {
-                _Sql = _Sql + "AND Ht_ID=" + Convert.ToInt32(_HouseTypeId) + " ";
+                _Sql = _Sql + "AND Ht_NameList like '%" + dropHouseType.SelectedItem.Text.Replace("'", "''") + "%' ";
                 _Condition = _Condition + " 类别：" + dropHouseType.SelectedItem.Text;
             }
 

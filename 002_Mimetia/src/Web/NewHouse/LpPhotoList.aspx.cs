@@ -14,7 +14,7 @@ namespace Mimetia.Web.NewHouse
     {
         public string lp_id;
         public string LpName;
-        public string photoType;//类型，1为园区相册，2为户型相册，4为样板间相册
+        public string photoType;//类型，1为园区相册，2为户型相册，3为样板间相册
         public string PhotoTitle = "";
 
         protected void Page_Load(object sender, EventArgs e)
@@ -32,7 +32,7 @@ namespace Mimetia.Web.NewHouse
                     case "2":
                         PhotoTitle = "楼盘户型图";
                         break;
-                    case "4":
+                    case "3":
                         PhotoTitle = "样板间";
                         break;
                 }
@@ -74,7 +74,7 @@ namespace Mimetia.Web.NewHouse
         /// 通过园区id与相册类型获取园区相册列表
         /// </summary>
         /// <param name="lpId">园区id</param>
-        /// <param name="photoType">图片类型,1为园区相册，2为户型相册，4为样板间相册</param>
+        /// <param name="photoType">图片类型,1为园区相册，2为户型相册，3为样板间相册</param>
         private static DataTable GetSelTablePhotoList(string lpId, string photoType)
         {
             int lpIdValue;

@@ -210,7 +210,7 @@ namespace Mimetia.Web.NewHouse
 
             if (result > 0)
             {
-                Response.Redirect("ManageNewHouseInfo.aspx?Lp_ID=" + lpId);
+                Response.Redirect("../MyVip/ManageNewHouseInfo.aspx?Lp_ID=" + lpId);
             }
             else
             {

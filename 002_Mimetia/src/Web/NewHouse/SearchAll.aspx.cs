@@ -50,7 +50,7 @@ namespace Mimetia.Web.NewHouse
             }
             else
             {
-                Response.Redirect("Index.aspx");
+                Response.Redirect("index.aspx");
             }
         }
         #region Web 窗体设计器生成的代码
