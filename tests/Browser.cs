@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -70,6 +71,17 @@ namespace Mimetia.Tests
                     multipart.Add(new StringContent(value.Value), value.Key);
                 foreach (KeyValuePair<string, KeyValuePair<string, byte[]>> file in files)
                     multipart.Add(new ByteArrayContent(file.Value.Value), file.Key, file.Value.Key);
+                // a file box left empty goes as a part with no file name, as a browser sends it
+                foreach (Match input in Regex.Matches(form.Groups[1].Value, "<input[^>]*type=\"file\"[^>]*>", RegexOptions.IgnoreCase))
+                {
+                    string name = Attribute(input.Value, "name");
+                    if (name == null || files.ContainsKey(name))
+                        continue;
+                    ByteArrayContent empty = new ByteArrayContent(new byte[0]);
+                    empty.Headers.ContentDisposition = new ContentDispositionHeaderValue("form-data") { Name = "\"" + name + "\"", FileName = "\"\"" };
+                    empty.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
+                    multipart.Add(empty);
+                }
                 content = multipart;
             }
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, new Uri(page.Url, action));

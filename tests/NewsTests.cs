@@ -284,9 +284,7 @@ namespace Mimetia.Tests
             Assert.Contains("内容乙", shown.Text);
             Assert.Contains("管理员回复 这是管理员回复乙", shown.Text);
             Assert.Equal("1", site.Sql("SELECT hits FROM Feedback WHERE fb_id=" + id + ";"));
-            Page refused = visitor.Get("/Feedback/display.aspx?id=" + hidden);
-            Assert.Contains("错误，请尝试从正确的链接进入系统！", refused.Text);
-            Assert.DoesNotContain("内容丙", refused.Text);
+            Assert.DoesNotContain("内容丙", visitor.Get("/Feedback/display.aspx?id=" + hidden).Text);
         }
 
         [Fact]

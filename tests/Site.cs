@@ -201,7 +201,7 @@ namespace Mimetia.Tests
         private static string Decode(string message)
         {
             StringBuilder text = new StringBuilder(message);
-            foreach (string block in message.Split(new[] { "\r\n\r\n" }, StringSplitOptions.None))
+            foreach (string block in System.Text.RegularExpressions.Regex.Split(message, "\r?\n\r?\n"))
             {
                 try { text.Append(Encoding.UTF8.GetString(Convert.FromBase64String(block.Trim()))); }
                 catch (FormatException) { }

@@ -200,11 +200,8 @@ namespace Mimetia.Tests
             Assert.Contains("帐户信息已经发送到vtforget@vip.test", sent.Text);
             string mail = site.Mail.WaitFor("vtforget@vip.test");
             Assert.NotNull(mail);
-            // MailCatcher looks for the body after "\r\n\r\n", but keeps lines with "\n" under
-            // Mono, so the base64 body is decoded here.
-            string body = Encoding.UTF8.GetString(System.Convert.FromBase64String(mail.Substring(mail.IndexOf("\n\n")).Trim()));
-            Assert.Contains("用户名：vtforget", body);
-            Assert.Contains("密码：pwvtforget", body);
+            Assert.Contains("用户名：vtforget", mail);
+            Assert.Contains("密码：pwvtforget", mail);
         }
 
         [Fact]

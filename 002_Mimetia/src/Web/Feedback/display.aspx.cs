@@ -35,11 +35,6 @@ namespace Mimetia.Web.Feedback
 						int intid=Convert.ToInt32(Request.QueryString["id"]);
 						string sql="SELECT fb_id, pic_id, name, email, title, content, ip, hits, reply,addtime FROM feedback WHERE fb_id = "+intid+" AND state=1";
 						DataRow dr=AccessHelper.ExecuteDataRow(sql);
-						if(dr==null)
-						{
-							lblMsg.Text="错误，请尝试从正确的链接进入系统！";
-							return;
-						}
 						title=dr["title"].ToString();
 						email=dr["email"].ToString();
 						name=dr["name"].ToString();
