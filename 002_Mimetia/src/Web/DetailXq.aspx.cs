@@ -133,7 +133,7 @@ namespace Mimetia.Web
 				lblExpire.Text=expireS;
 				lblAddTime.Text=at.ToShortDateString();
 
-				Mimetia.Core.RentSell.Hits(Int32.Parse(id));
+				Mimetia.Core.Need.Hits(Int32.Parse(id));
 			}
 		}
 
