@@ -239,7 +239,7 @@ namespace Mimetia.Tests
         // ---- listings ----
 
         [Fact]
-        public void NeedList_ShowsWantedListingsOfTheType_AndTheDistrictListNarrowsThem()
+        public void NeedList_ShowsWantedListingsOfTheType_AndTheDistrictListsNarrowThem()
         {
             site.Sql("INSERT INTO Need(Type,Area_ID,Ht_ID,Addr,FYHX,Square,Price) VALUES (1,1,2,'求租东城路','两室一厅',70,2500),(1,2,2,'求租西城路','一室',40,1200),(2,1,3,'求购东城路','三室',150,300);");
             Browser browser = new Browser(site);
@@ -256,6 +256,7 @@ namespace Mimetia.Tests
             Assert.Contains("求租东城路", area.Text);
             Assert.DoesNotContain("求租西城路", area.Text);
             Assert.DoesNotContain("求购东城路", area.Text);
+            Assert.Contains("按区域售房 东城区 西城区 南城区 北城区", browser.Get("/houseList.aspx?type=2").Text);
         }
 
         [Fact]
