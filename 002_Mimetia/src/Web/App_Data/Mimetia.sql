@@ -308,6 +308,18 @@ CREATE TABLE Users (
   State TINYINT DEFAULT 1
 );
 
+-- House-viewing bookings (Core HouseOrder, entity OrderEntity). Order_InfoType: kind of listing
+-- booked (1 or 2, see Admin/Info/HouseOrder.aspx.cs); Order_IsPrivate: 0 public, 1 private
+CREATE TABLE HouseOrder (
+  Order_ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  Order_InfoType TINYINT DEFAULT 1,
+  Order_InfoId INT DEFAULT 0,
+  Order_UserId INT DEFAULT 0,
+  Order_IsPrivate TINYINT DEFAULT 0,
+  Order_Content TEXT COLLATE NOCASE DEFAULT '',
+  Order_AddTime DATETIME DEFAULT (datetime('now','localtime'))
+);
+
 -- Rows the program needs to start
 INSERT INTO Config (ID, weburl, webname, webemail, weblinkman, webtel1, webtel2, webtype,
   EnableOrder, EnableUrlReWrite, EnableUploadImage, EnableImageAuditing, UrlReWriteExtName,

@@ -150,7 +150,7 @@ namespace Mimetia.AdminSys.Config
 				}
 				int OrderId=Convert.ToInt32(orderid);
 
-				if(Area.IsExistArea(name))
+				if(Area.IsExistArea(name,id))
 				{
 					this.lblMsg.Text="该类别已经存在，请换一个类别名称！";
 					return;

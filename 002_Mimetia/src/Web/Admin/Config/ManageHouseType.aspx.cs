@@ -150,7 +150,7 @@ namespace Mimetia.AdminSys.Config
 				}
 				int OrderId=Convert.ToInt32(orderid);
 
-				if(HouseType.IsExistHouseType(name))
+				if(HouseType.IsExistHouseType(name,id))
 				{
 					this.lblMsg.Text="该类别已经存在，请换一个类别名称！";
 					return;

@@ -23,7 +23,7 @@ namespace Mimetia.AdminSys.Config
 		protected System.Web.UI.WebControls.RadioButtonList radWebType;
 		protected System.Web.UI.HtmlControls.HtmlInputText weblinkman;
 		protected System.Web.UI.WebControls.Button btnSet;
-		protected string WebName;
+		protected string WebName { get; set; } // a property: Mono finds server-control fields by name ignoring case, and "webname" is one
 
 		#region 窗体事件
 		private void Page_Load(object sender, System.EventArgs e)

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Mimetia.AdminSys.Inc.AdminSysHeader" %>
+<p><a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Index.aspx">管理中心</a> &gt; 系统设置：<a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Config/WebSiteCfg.aspx">网站设置</a> | <a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Config/WebPageConfig.aspx">页面设置</a> | <a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Config/ManageArea.aspx">区域</a> | <a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Config/ManageHouseType.aspx">房屋类型</a> | <a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Config/ManageOtherType.aspx">其他类型</a> | <a href="<%=Request.ApplicationPath.TrimEnd('/')%>/Admin/Config/ManageSkins.aspx">风格</a></p>
+<hr>
