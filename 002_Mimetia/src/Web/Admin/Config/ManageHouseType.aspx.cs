@@ -9,9 +9,9 @@ using Mimetia.Core;
 namespace Mimetia.AdminSys.Config
 {
 	/// <summary>
-	/// ManageArea 的摘要说明。
+	/// ManageHouseType 的摘要说明。
 	/// </summary>
-	public class ManageArea : AdminPageBase
+	public class ManageHouseType : AdminPageBase
 	{
 		protected System.Web.UI.WebControls.DataGrid CatGrid;
 		protected System.Web.UI.WebControls.TextBox txtName;
@@ -49,7 +49,7 @@ namespace Mimetia.AdminSys.Config
 		}
 		private void BindGrid()
 		{
-			DataTable dt=Area.GetAllAreaList();
+			DataTable dt=HouseType.GetAllHouseTypeList();
 			CatGrid.DataSource=dt;
 			CatGrid.DataBind();
 
@@ -111,7 +111,7 @@ namespace Mimetia.AdminSys.Config
 				}
 				try
 				{
-					int i=Area.AddArea(Public.CheckStrInput(this.txtName.Text),orderid);
+					int i=HouseType.AddHouseType(Public.CheckStrInput(this.txtName.Text),orderid);
 					if(i==-1)
 					{
 						this.lblMsg.Text="错误,该名称已存在!";
@@ -150,14 +150,14 @@ namespace Mimetia.AdminSys.Config
 				}
 				int OrderId=Convert.ToInt32(orderid);
 
-				if(Area.IsExistArea(name))
+				if(HouseType.IsExistHouseType(name,id))
 				{
 					this.lblMsg.Text="该类别已经存在，请换一个类别名称！";
 					return;
 				}
 				else
 				{
-					int j=Area.UpdateArea(name,OrderId,id);
+					int j=HouseType.UpdateHouseType(name,OrderId,id);
 					if(j>0)
 					{
 						this.lblMsg.Text="修改成功！";
@@ -192,7 +192,7 @@ namespace Mimetia.AdminSys.Config
 			CatGrid.EditItemIndex=-1;
 			int id=(int)CatGrid.DataKeys[(int)e.Item.ItemIndex];
 			
-			if(Area.DeleteArea(id)>0)
+			if(HouseType.DeleteHouseType(id)>0)
 			{
 				this.lblMsg.Text="删除成功!";
 				BindGrid();
