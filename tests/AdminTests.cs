@@ -372,5 +372,19 @@ namespace Mimetia.Tests
             Assert.DoesNotContain("七号豪装", page.Text);
             Assert.Equal("0", site.Sql("SELECT COUNT(*) FROM HouseDict WHERE TypeValue LIKE '七号%';"));
         }
+
+        [Fact]
+        public void Skins_SwitchTheHomePageSkinAndBack()
+        {
+            Browser browser = Login();
+            Page page = browser.Get("/Admin/Config/ManageSkins.aspx");
+            Assert.EndsWith("/Admin/Succeed.aspx", browser.Post(page, Fields("radSkin", "1", "btnSet", "应用")).Url.AbsolutePath);
+            Assert.Contains("<body bgcolor=\"#f0f8ff\">", browser.Get("/").Html);
+            Assert.Contains("出租", browser.Get("/").Text);
+
+            page = browser.Get("/Admin/Config/ManageSkins.aspx");
+            browser.Post(page, Fields("radSkin", "0", "btnSet", "应用"));
+            Assert.Contains("<body>", browser.Get("/index.aspx").Html);
+        }
     }
 }

@@ -3,6 +3,7 @@
 <%@ Register TagPrefix="uc" TagName="Foot" Src="~/Inc/Foot.ascx" %>
 <%@ Register TagPrefix="uc" TagName="Index_VipTj_Type" Src="~/Inc/index_VipTj_Type.ascx" %>
 <%@ Register TagPrefix="uc" TagName="HotNewsList_text11" Src="~/News/HotNewsList_text11.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Index_Top5News_text" Src="~/Inc/index_Top5News_text.ascx" %>
 <%@ Register TagPrefix="uc" TagName="LpListSearch" Src="~/NewHouse/LpListSearch.ascx" %>
 <%@ Register TagPrefix="uc" TagName="Index_LpListTj_Image" Src="~/NewHouse/Index_LpListTj_Image.ascx" %>
 <%@ Register TagPrefix="uc" TagName="LpListTj" Src="~/NewHouse/LpListTj.ascx" %>
@@ -45,7 +46,9 @@
 <uc:LpListAreaNav id="LpListAreaNav2" runat="server" />
 <h2>推荐开发商</h2>
 <uc:Index_VipTj_Type id="Index_VipTj_Type1" runat="server" typeId="1" top="5" />
-<h2>热点新闻</h2>
+<h2>头条新闻</h2>
+<uc:Index_Top5News_text id="Index_Top5News_text1" runat="server" />
+<h2>楼市新闻</h2>
 <uc:HotNewsList_text11 id="HotNewsList_text1" runat="server" />
 <uc:Foot id="Foot1" runat="server" />
 </form>
