@@ -8,7 +8,7 @@
 <body>
 <form id="Form1" method="post" runat="server">
 <h1><asp:Label id="lblCompany" runat="server" /></h1>
-<p><asp:Image id="imgLogo" runat="server" Width="120" Height="60" AlternateText="Logo" /></p>
+<p><% if (LogoImgPath != null && LogoImgPath != "") { %><img src="<%=AppPath%>/UploadVipImages/<%=LogoImgPath%>" width="120" height="60" alt="Logo"><% } else { %><asp:Image id="imgLogo" runat="server" Width="120" Height="60" AlternateText="Logo" /><% } %></p>
 <h3>企业简介</h3>
 <div><asp:Label id="lblIntro" runat="server" /></div>
 <h3>招聘信息</h3>

@@ -79,10 +79,6 @@ namespace Mimetia.Web.Vip
                         {
                             imgLogo.ImageUrl = AppPath + "/Images/SystemImages/NoPhoto.gif";
                         }
-                        else
-                        {
-                            imgLogo.ImageUrl = AppPath + "/UploadVipImages/" + LogoImgPath;
-                        }
                     }
                     else
                     {
