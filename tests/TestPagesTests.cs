@@ -24,10 +24,11 @@ namespace Mimetia.Tests
         public void TestPages_EachAnswerAndShowWhatItsCodeComputes()
         {
             site.Sql("INSERT INTO News_Gg(Gg_Title,Gg_Author,Gg_Content,Gg_State) VALUES ('试验页公告一二三四五六七八九十甲乙','试验员','公告内容',1);"
-                + "INSERT INTO mfzf_lp(LpName,Area_ID,AvgPrice) VALUES ('试验页楼盘',3,5000);");
+                + "INSERT INTO Area(Area_Name,Area_OrderID) VALUES ('试验区',99);"
+                + "INSERT INTO mfzf_lp(LpName,Area_ID,AvgPrice) SELECT '试验页楼盘',Area_ID,5000 FROM Area WHERE Area_Name='试验区';");
             Browser browser = new Browser(site);
 
-            Assert.Contains("南城区 试验页楼盘 均价5000元", Open(browser, "/test/Inc.aspx").Text);
+            Assert.Contains("试验区 试验页楼盘 均价5000元", Open(browser, "/test/Inc.aspx").Text);
             Assert.Contains("aaa=<a href='localhost:90/OpenAD.aspx?adid=999' target='_blank'>", Open(browser, "/test/Test.aspx").Html);
             Assert.Contains("name=\"Button1\"", Open(browser, "/test/testDB.aspx").Html);
             Open(browser, "/test/testHtml.aspx");
