@@ -379,12 +379,25 @@ namespace Mimetia.Tests
             Browser browser = Login();
             Page page = browser.Get("/Admin/Config/ManageSkins.aspx");
             Assert.EndsWith("/Admin/Succeed.aspx", browser.Post(page, Fields("radSkin", "1", "btnSet", "应用")).Url.AbsolutePath);
-            Assert.Contains("<body bgcolor=\"#f0f8ff\">", browser.Get("/").Html);
-            Assert.Contains("出租", browser.Get("/").Text);
+            Page home = Reload(browser, "<body bgcolor=\"#f0f8ff\">");
+            Assert.Contains("出租", home.Text);
 
             page = browser.Get("/Admin/Config/ManageSkins.aspx");
             browser.Post(page, Fields("radSkin", "0", "btnSet", "应用"));
-            Assert.Contains("<body>", browser.Get("/index.aspx").Html);
+            Reload(browser, "<body>");
+        }
+
+        /// <summary>Reloads the home page, as a person does, until the site has noticed the new files.</summary>
+        private static Page Reload(Browser browser, string html)
+        {
+            Page home = browser.Get("/");
+            for (int i = 0; i < 30 && !home.Html.Contains(html); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                home = browser.Get("/");
+            }
+            Assert.Contains(html, home.Html);
+            return home;
         }
     }
 }
