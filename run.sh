@@ -34,6 +34,7 @@ error_log $RUN/error.log;
 events { worker_connections 256; }
 http {
   access_log off;
+  include /etc/nginx/mime.types;
   client_body_temp_path $RUN/body;
   fastcgi_temp_path $RUN/fastcgi;
   proxy_temp_path $RUN/proxy;
@@ -46,9 +47,15 @@ http {
     index index.aspx;
     # news items are linked as d<News_ID>.aspx
     rewrite ^/News/d([0-9]+)\.aspx\$ /News/NewsDetails.aspx?News_Id=\$1 last;
+    # folders that IIS keeps from the web (Mono would serve them)
+    location ~* ^/(bin|App_Data)/ { return 404; }
+    # plain files that IIS serves itself (images, style sheets, scripts, .htm) come from the folder
+    location ~* \.(gif|jpe?g|png|bmp|ico|css|js|html?)\$ { }
     location / {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
       include /etc/nginx/fastcgi_params;
+      # the Host header as sent, port and all, as IIS gives it: the pages build links from it
+      fastcgi_param HTTP_HOST \$http_host;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
     }

@@ -195,11 +195,15 @@ namespace Mimetia.Tests
             string text = site.Sql("INSERT INTO TextLinks(linkname,linkurl,linkState) VALUES ('七号文字','http://a.example/',1); SELECT last_insert_rowid();");
             string image = site.Sql("INSERT INTO Imagelinks(imagelinks,linkurl,linkState) VALUES ('a.gif','http://b.example/',0); SELECT last_insert_rowid();");
             Browser browser = Login();
+            Assert.DoesNotContain("http://b.example/", browser.Get("/").Html);
 
             Assert.EndsWith("/Admin/Index.aspx", browser.Get("/Admin/UpdateState.aspx?ID=" + text + "&state=1&linktype=text").Url.AbsolutePath);
             Assert.Equal("0", site.Sql("SELECT linkState FROM TextLinks WHERE linkid=" + text + ";"));
             browser.Get("/Admin/UpdateState.aspx?ID=" + image + "&state=0&linktype=image");
             Assert.Equal("1", site.Sql("SELECT linkState FROM Imagelinks WHERE linkid=" + image + ";"));
+            Assert.Contains("href=\"http://b.example/\"", browser.Get("/").Html);
+            browser.Get("/Admin/UpdateState.aspx?ID=" + image + "&state=1&linktype=image");
+            Assert.DoesNotContain("http://b.example/", browser.Get("/").Html);
             browser.Get("/Admin/UpdateState.aspx?ID=" + text + "&state=0&linktype=Text");
             Assert.Equal("1", site.Sql("SELECT linkState FROM TextLinks WHERE linkid=" + text + ";"));
 

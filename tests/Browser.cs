@@ -46,6 +46,12 @@ namespace Mimetia.Tests
             return Send(new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(site.BaseUrl), path)));
         }
 
+        /// <summary>A file as served, byte for byte.</summary>
+        public byte[] GetBytes(string path)
+        {
+            return client.GetByteArrayAsync(new Uri(new Uri(site.BaseUrl), path)).Result;
+        }
+
         /// <summary>
         /// Posts the page's form back. fields sets controls by name (the clicked button among them);
         /// files, when given, go as multipart uploads (name to file name and content).

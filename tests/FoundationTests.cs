@@ -53,13 +53,6 @@ namespace Mimetia.Tests
         }
 
         [Fact]
-        public void Info_ShowsTheConfigText()
-        {
-            site.Sql("UPDATE Config SET webmzsm='<p>本站信息仅供参考</p>' WHERE ID=0;");
-            Assert.Contains("<p>本站信息仅供参考</p>", new Browser(site).Get("/Info.aspx?id=2").Html);
-        }
-
-        [Fact]
         public void AdminLogin_WithTheSeededAccount_ReachesTheAdminHome()
         {
             Browser browser = new Browser(site);

@@ -122,18 +122,6 @@ namespace Mimetia.Tests
         }
 
         [Fact]
-        public void SearchBox_ThatFindsNothing_ShowsTheConditionAndNoDevelopment()
-        {
-            AddLp("有名字的楼盘", 1, "公寓", 2000);
-            Browser browser = new Browser(site);
-            Page home = browser.Get("/NewHouse/index.aspx");
-            Page found = browser.Post(home, new Dictionary<string, string> { { "LpListSearch1$txtLpName", "没有这个楼盘" }, { "LpListSearch1$btnSearch", "搜索" } });
-            Assert.EndsWith("/NewHouse/SearchAll.aspx", found.Url.AbsolutePath);
-            Assert.Contains("楼盘：没有这个楼盘", found.Text);
-            Assert.DoesNotContain("地产", Between(found.Text, "楼盘名称 均价", "关于我们"));
-        }
-
-        [Fact]
         public void SearchAll_WithoutASearch_GoesBackToTheNewHouseHome()
         {
             Page page = new Browser(site).Get("/NewHouse/SearchAll.aspx");

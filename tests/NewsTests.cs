@@ -361,9 +361,18 @@ namespace Mimetia.Tests
             Browser admin = Admin();
             Assert.Contains("action=\"AdCode.aspx\"", admin.Get("/Admin/AD/Index.aspx").Html);
 
+            site.Sql("INSERT INTO AD(ADID,ADSrc,ADWidth,ADHeight,ADAlt,ADLink) VALUES ('banner1','/UploadImages/banner1.gif',468,60,'横幅广告','" + site.BaseUrl + "/Info.aspx?id=1');");
             Page code = admin.Get("/Admin/AD/AdCode.aspx?name=banner1");
             Assert.Contains("[当前广告位：banner1]", code.Text);
-            Assert.Contains("AD/ad.aspx?adid=banner1", code.Text);
+
+            // the script the embed code names writes the slot's image, linked through Open.aspx
+            Browser visitor = new Browser(site);
+            Page script = visitor.Get(Regex.Match(code.Text, "<script src='([^']*AD/ad.aspx\\?adid=banner1)'>").Groups[1].Value);
+            string html = Regex.Unescape(Regex.Match(script.Html, @"^document\.write\('(.*)'\);\n//").Groups[1].Value);
+            Assert.Contains("<img src=\"/UploadImages/banner1.gif\" width=\"468\" height=\"60\" alt=\"横幅广告\"", html);
+            Assert.Equal("/Info.aspx", visitor.Get(Regex.Match(html, "<a href=\"([^\"]*/AD/Open.aspx\\?ADID=banner1)\"").Groups[1].Value).Url.AbsolutePath);
+            Assert.Equal("1", site.Sql("SELECT ADHits FROM AD WHERE ADID='banner1';"));
+            Assert.StartsWith("//", visitor.Get("/AD/ad.aspx?adid=no-such-slot").Html);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -89,16 +88,16 @@ namespace Mimetia.Tests
         [Fact]
         public void HomeLoginBox_LogsInAndReachesTheMemberCentre_OrRefusesAWrongPassword()
         {
-            AddMember("homebox", "secret", "", "", "homebox@example.com");
+            AddMember("李娜", "secret", "", "", "lina@example.com");
             Browser browser = new Browser(site);
             Page home = browser.Get("/");
-            Page wrong = browser.Post(home, new Dictionary<string, string> { { "txtUserName", "homebox" }, { "txtPassword", "bad" }, { "imgLogin.x", "1" }, { "imgLogin.y", "1" } });
+            Page wrong = browser.Post(home, new Dictionary<string, string> { { "txtUserName", "李娜" }, { "txtPassword", "bad" }, { "imgLogin.x", "1" }, { "imgLogin.y", "1" } });
             Assert.Contains("alert('登录失败，请重试！')", wrong.Html);
 
-            Page centre = browser.Post(home, new Dictionary<string, string> { { "txtUserName", "homebox" }, { "txtPassword", "secret" }, { "imgLogin.x", "1" }, { "imgLogin.y", "1" } });
+            Page centre = browser.Post(home, new Dictionary<string, string> { { "txtUserName", "李娜" }, { "txtPassword", "secret" }, { "imgLogin.x", "1" }, { "imgLogin.y", "1" } });
             Assert.EndsWith("/my/Index.aspx", centre.Url.AbsolutePath);
-            Assert.Contains("homebox ，您好！您已登录 1 次。", centre.Text);
-            Assert.Contains("homebox您好，您已登录成功！", browser.Get("/").Text);
+            Assert.Contains("李娜 ，您好！您已登录 1 次。", centre.Text);
+            Assert.Contains("李娜您好，您已登录成功！", browser.Get("/").Text);
         }
 
         // ---- members ----
@@ -197,11 +196,8 @@ namespace Mimetia.Tests
 
             string mail = site.Mail.WaitFor("mailme@example.com");
             Assert.NotNull(mail);
-            // MailCatcher joins the lines it reads with "\n" but looks for "\r\n\r\n" before
-            // decoding, so the base64 body is decoded here
-            string body = Encoding.UTF8.GetString(System.Convert.FromBase64String(Regex.Match(mail, "base64\\r?\\n\\r?\\n([A-Za-z0-9+/=\\r\\n]+)").Groups[1].Value));
-            Assert.Contains("用户名：mailme", body);
-            Assert.Contains("密码：mailpass77", body);
+            Assert.Contains("用户名：mailme", mail);
+            Assert.Contains("密码：mailpass77", mail);
         }
 
         [Fact]
@@ -262,13 +258,14 @@ namespace Mimetia.Tests
         [Fact]
         public void Detail_ShowsTheListingAndCountsAHit()
         {
-            site.Sql("INSERT INTO RentSell(Type,Area_ID,Ht_ID,Addr,FYHX,Square,Price,Direction,floor1,floor2,LinkMan,Tel1,Expire) VALUES (2,3,1,'详情测试路8号','三室两厅',110,95,'朝南',5,18,'李四','010-7654321',30);");
+            site.Sql("INSERT INTO RentSell(Type,Area_ID,Ht_ID,Addr,FYHX,ZXQK,Square,Price,Direction,floor1,floor2,LinkMan,Tel1,Expire) VALUES (2,3,1,'详情测试路8号','三室两厅','简单装修',110,95,'朝南',5,18,'李四','010-7654321',30);");
             string id = Id("RentSell", "Addr='详情测试路8号'");
             Page page = new Browser(site).Get("/Detail.aspx?ID=" + id);
             Assert.Contains("ID号为" + id + "的出售信息", page.Text);
             Assert.Contains("区域 南城区 类型 普通住宅", page.Text);
             Assert.Contains("售价: 95万元", page.Text);
             Assert.Contains("楼层 5/18", page.Text);
+            Assert.Contains("装修 简单装修", page.Text);
             Assert.Contains("有效期 30天", page.Text);
             Assert.Equal("1", site.Sql("SELECT Hits FROM RentSell WHERE ID=" + id + ";"));
             new Browser(site).Get("/Detail.aspx?ID=" + id);
@@ -355,9 +352,10 @@ namespace Mimetia.Tests
         [Fact]
         public void Info_ShowsEachOfTheFourTexts_AndUrlRewritingHelpIsThere()
         {
-            site.Sql("UPDATE Config SET webabout='<p>关于本站X</p>',webmap='<p>地图X</p>',weblinkus='<p>联系X</p>' WHERE ID=0;");
+            site.Sql("UPDATE Config SET webabout='<p>关于本站X</p>',webmzsm='<p>声明X</p>',webmap='<p>地图X</p>',weblinkus='<p>联系X</p>' WHERE ID=0;");
             Browser browser = new Browser(site);
             Assert.Contains("<p>关于本站X</p>", browser.Get("/Info.aspx?id=1").Html);
+            Assert.Contains("<p>声明X</p>", browser.Get("/Info.aspx?id=2").Html);
             Assert.Contains("<p>地图X</p>", browser.Get("/Info.aspx?id=3").Html);
             Assert.Contains("<p>联系X</p>", browser.Get("/Info.aspx?id=4").Html);
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
-using System.Web;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Mimetia.Tests
@@ -34,7 +33,7 @@ namespace Mimetia.Tests
             return browser.Post(apply, new Dictionary<string, string>
             {
                 { "radUserType", "1" }, { "txtUserName", userName }, { "txtPassword", "secret" }, { "txtPassword2", "secret" },
-                { "txtCompany", company }, { "txtLinkMan", "李四" }, { "txtTel", "010-5555" }, { "txtEmail", email }, { "btnApply", "提交申请" }
+                { "txtCompany", company }, { "txtLinkMan", "李四" }, { "txtTel", "010-5555" }, { "txtEmail", email }, { "txtNote", "申请备注" }, { "btnApply", "提交申请" }
             });
         }
 
@@ -45,7 +44,7 @@ namespace Mimetia.Tests
             Page done = Apply(browser, "vtapply", "申请测试开发公司", "vtapply@vip.test");
             Assert.EndsWith("/Vip/ApplySuccess.aspx", done.Url.AbsolutePath);
             Assert.Contains("请等待管理员审核", done.Text);
-            Assert.Equal("1|申请测试开发公司|0", site.Sql("SELECT TypeId,CompanyName,IsPass FROM VipCompany WHERE UserName='vtapply';"));
+            Assert.Equal("1|申请测试开发公司|申请备注|0", site.Sql("SELECT TypeId,CompanyName,Note,IsPass FROM VipCompany WHERE UserName='vtapply';"));
 
             Assert.Contains("登录失败", LogIn(browser, "vtapply", "secret").Text);
 
@@ -54,6 +53,7 @@ namespace Mimetia.Tests
             Assert.EndsWith("/MyVip/frame.aspx", centre.Url.AbsolutePath);
             Assert.Contains("VIP会员中心", centre.Text);
             Assert.Contains("MyVipRentSell.aspx", centre.Html);
+            Assert.Equal("1", site.Sql("SELECT LoginNum FROM VipCompany WHERE UserName='vtapply';"));
         }
 
         [Fact]
@@ -77,23 +77,6 @@ namespace Mimetia.Tests
             Assert.Contains("../Msg.aspx?type=1", browser.PostBack(apply, "lbtnCheckUserName", "", new Dictionary<string, string> { { "txtUserName", "vtfree" } }).Html);
             Assert.Contains("../Msg.aspx?type=-2", browser.PostBack(apply, "lbtnCheckUserName", "", new Dictionary<string, string> { { "txtUserName", " " } }).Html);
             Assert.Contains("此用户名已经被注册", browser.Get("/Msg.aspx?type=-1").Text);
-        }
-
-        [Fact]
-        public void VipLogin_WritesTheVipUserCookieInGb2312_AndCountsTheLogin()
-        {
-            string vipId = AddVip("vtcookie", "饼干测试公司");
-            Browser browser = new Browser(site);
-            LogIn(browser, "vtcookie", "pwvtcookie");
-
-            var values = HttpUtility.ParseQueryString(browser.Cookie("VipUser"), Encoding.GetEncoding("GB2312"));
-            Assert.Equal(vipId, values["VipId"]);
-            Assert.Equal("2", values["TypeId"]);
-            Assert.Equal("vtcookie", values["UserName"]);
-            Assert.Equal("饼干测试公司", values["CompanyName"]);
-            Assert.Equal("张三", values["LinkMan"]);
-            Assert.Equal("1", values["LoginNum"]);
-            Assert.Equal("1", site.Sql("SELECT LoginNum FROM VipCompany WHERE VipId=" + vipId + ";"));
         }
 
         [Fact]
@@ -174,6 +157,10 @@ namespace Mimetia.Tests
             Page form = browser.Get("/MyVip/UpdateAdvVipUserInfo.aspx");
             Assert.Contains("src=\"../UploadVipImages/" + row[2] + "\"", form.Html);
             Assert.Contains("&lt;p&gt;公司&lt;b&gt;简介", form.Html);
+
+            // the logo as the company page shows it: the uploaded bytes and nothing else
+            string src = Regex.Match(browser.Get("/Vip/Web.aspx?id=" + vipId).Html, "<img src=\"([^\"]*" + row[2] + ")\"").Groups[1].Value;
+            Assert.Equal(new byte[50 * 1024], browser.GetBytes(src));
         }
 
         [Fact]

@@ -36,17 +36,15 @@ namespace Mimetia.Core
         /// <returns>返回受影响的记录数</returns>
         public static int DelSel(string Ids)
         {
-            if (Ids == null || Ids.Trim() == string.Empty)
-            {
-                return 0;
-            }
             string[] arrId = Ids.Split(',');
             OleDbParameter[] parms = new OleDbParameter[arrId.Length];
+            string strIn = "";
             for (int i = 0; i < arrId.Length; i++)
             {
+                strIn += (i == 0 ? "?" : ",?");
                 parms[i] = new OleDbParameter("?", Convert.ToInt32(arrId[i]));
             }
-            string sql = "DELETE FROM HouseOrder WHERE Order_ID IN (" + string.Join(",", Array.ConvertAll(arrId, id => "?")) + ")";
+            string sql = "DELETE FROM HouseOrder WHERE Order_ID IN (" + strIn + ")";
             return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, sql, parms);
         }
         #endregion

@@ -51,24 +51,18 @@ namespace Mimetia.Core
             if (arrID == null || arrID == string.Empty)
                 throw new ArgumentNullException("参数不能为空！");
 
+            string[] arrId = arrID.Split(',');
+            OleDbParameter[] parms = new OleDbParameter[arrId.Length + 1];
+            parms[0] = new OleDbParameter("@Gg_State", Gg_State);
             string strIn = "";
-            System.Collections.ArrayList parms = new System.Collections.ArrayList();
-            parms.Add(new OleDbParameter("@Gg_State", Gg_State));
-            foreach (string strPart in arrID.Split(','))
+            for (int i = 0; i < arrId.Length; i++)
             {
-                int id;
-                if (int.TryParse(strPart.Trim(), out id))
-                {
-                    strIn += (strIn == "" ? "?" : ",?");
-                    parms.Add(new OleDbParameter("@Gg_ID", id));
-                }
+                strIn += (i == 0 ? "?" : ",?");
+                parms[i + 1] = new OleDbParameter("@Gg_ID", Convert.ToInt32(arrId[i]));
             }
-            if (strIn == "")
-                return 0;
 
             string strSql = "UPDATE News_Gg SET Gg_State = ? WHERE Gg_ID IN (" + strIn + ")";
-            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql,
-                (OleDbParameter[])parms.ToArray(typeof(OleDbParameter)));
+            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql, parms);
         }
     }
 }

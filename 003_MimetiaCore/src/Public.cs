@@ -181,7 +181,7 @@ namespace Mimetia.Core
         {
             if (HttpContext.Current.Request.Cookies["User"] != null)
             {
-                return HttpContext.Current.Request.Cookies["User"][cookieName];
+                return HttpUtility.UrlDecode(HttpContext.Current.Request.Cookies["User"][cookieName], Encoding.GetEncoding("GB2312"));
             }
             else
             {

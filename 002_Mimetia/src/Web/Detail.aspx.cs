@@ -103,6 +103,7 @@ namespace Mimetia.Web
 				lblDirection.Text = dr["Direction"].ToString();
 				lblFloor.Text = dr["floor1"].ToString()+"/"+dr["floor2"].ToString();
 				lblSquare.Text = dr["Square"].ToString();
+				lblZXQK.Text = dr["ZXQK"].ToString();
 
 				//contact
 				DataRow drConfig = Mimetia.Core.Config.GetWebConfigInfo();

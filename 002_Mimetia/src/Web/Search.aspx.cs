@@ -18,8 +18,8 @@ namespace Mimetia.Web
 		protected System.Web.UI.WebControls.Button btnSearch;
 		protected string WebName;
 		/// <summary>
-		/// Only reads the site name from the Jalrirex_WebName app setting for the markup. A missing
-		/// key leaves WebName null.
+		/// Reads the site name from the Jalrirex_WebName app setting for the markup (a missing key
+		/// leaves WebName null) and, on the first load, fills the district and house-type lists.
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{

@@ -14,7 +14,7 @@ namespace Mimetia.Inc
 		{
 			// 在此处放置用户代码以初始化页面
 			
-				this.Repeater1.DataSource=Link.GetAllImageLink();
+				this.Repeater1.DataSource=Link.GetImageLinkByState(1, "0");
 				Repeater1.DataBind();	
 		}
 

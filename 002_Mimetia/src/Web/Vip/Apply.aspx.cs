@@ -63,6 +63,7 @@ namespace Mimetia.Web.Vip
             vipCompanyInfo.Fax = txtFax.Value.Trim();
             vipCompanyInfo.Email = txtEmail.Value.Trim();
             vipCompanyInfo.Url = txtUrl.Value.Trim();
+            vipCompanyInfo.Note = txtNote.Text.Trim();
 
             int result = VipCompany.AddVipCompany(vipCompanyInfo);
 
