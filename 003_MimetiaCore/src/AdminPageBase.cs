@@ -36,8 +36,8 @@ namespace Mimetia.Core
 				// 带上Return Url
 				try
 				{
-					int i = url.IndexOf("/",7);
-					string ruel = "?ReturnUrl=" + url.Substring(i);
+					int i = url.IndexOf("/",url.IndexOf("://") + 3);
+					string ruel = "?ReturnUrl=" + HttpUtility.UrlEncode(url.Substring(i));
 					Response.Redirect(LoginUrl + ruel,false);
 				}
 				catch
@@ -47,6 +47,8 @@ namespace Mimetia.Core
 			}
 			else
 				Response.Redirect(LoginUrl,false);
+			// 未登录时不再处理页面事件
+			Response.End();
 		}
 	}
 }

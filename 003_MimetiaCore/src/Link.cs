@@ -40,10 +40,10 @@ namespace Mimetia.Core
             int topCount;
             if(top !="0" && int.TryParse(top, out topCount))
             {
-                strSql="SELECT top "+topCount+" * FROM Textlinks where linkState = 1 ORDER BY linkidorder DESC";
+                strSql="SELECT top "+topCount+" * FROM Textlinks where linkState = "+linkState+" ORDER BY linkidorder DESC";
             }
             else
-                strSql = "SELECT * FROM Textlinks where linkState = 1 ORDER BY linkidorder DESC";
+                strSql = "SELECT * FROM Textlinks where linkState = " + linkState + " ORDER BY linkidorder DESC";
             
             return AccessHelper.ExecuteDataTable(strSql);
         }
@@ -70,10 +70,10 @@ namespace Mimetia.Core
             int topCount;
             if (top != "0" && int.TryParse(top, out topCount))
             {
-                strSql = "SELECT top " + topCount + " * FROM Imagelinks where linkState = 1 ORDER BY linkidorder DESC";
+                strSql = "SELECT top " + topCount + " * FROM Imagelinks where linkState = " + linkState + " ORDER BY linkidorder DESC";
             }
             else
-                strSql = "SELECT * FROM Imagelinks where linkState = 1 ORDER BY linkidorder DESC";
+                strSql = "SELECT * FROM Imagelinks where linkState = " + linkState + " ORDER BY linkidorder DESC";
            
 
             return AccessHelper.ExecuteDataTable(strSql);

@@ -261,7 +261,7 @@ namespace Mimetia.Core
                 }
                 condition = " WHERE AvgPrice BETWEEN " + ToNumber(minValue) + " AND " + ToNumber(maxValue);
                 if (IsContainNoPrice)
-                    condition += "OR AvgPrice = 0";
+                    condition += " OR AvgPrice = 0";
                 strSql = "SELECT Lp_ID,LpName,Area_ID,AvgPrice,IntoTime,Developer,Tel FROM mfzf_lp" + condition;
                 return AccessHelper.ExecuteDataTable(strSql);
             }
@@ -420,8 +420,8 @@ namespace Mimetia.Core
         #region 已支付的置业顾问更新图片名称
         public static int UpdateVipZjPhoto(string Photo_ID, int vipId, string Photo_Title)
         {
-            string strSql = "UPDATE mfzf_VipSjPhoto SET Photo_Title='" + Photo_Title + "' WHERE Photo_ID=" + Convert.ToInt32(Photo_ID) + " AND Vip_ID=" + vipId;
-            return AccessHelper.ExecuteNonQuery(strSql);
+            string strSql = "UPDATE mfzf_VipSjPhoto SET Photo_Title=? WHERE Photo_ID=" + Convert.ToInt32(Photo_ID) + " AND Vip_ID=" + vipId;
+            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql, CreateParam(Photo_Title));
         }
         #endregion
 
@@ -487,29 +487,14 @@ namespace Mimetia.Core
             string strSql = "INSERT INTO mfzf_lp(VipId ,Area_ID ,Ht_NameList ,LpName ,Addr ,Square ,lhl ,Age ,Jzxs ,AvgPrice ,zxbz ,hxmzfw ,IntoTime ,SellTime ,lpzt ,HeatType ,wyf ,jtqk ,ptss ,Developer ,PayType ,Tel ,Intro) VALUES ("
                     + entity.VipId
                     + ", "
-                    + entity.AreaID + ", '"
-                    + entity.Ht_NameList + "', '"
-                    + entity.LpName + "', '"
-                    + entity.Addr + "', '"
-                    + entity.Square + "', '"
-                    + entity.Lhl + "','"
-                    + entity.Jzxs + "', '"
-                    + entity.Age + "', "
-                    + entity.AvgPrice + ",  '"
-                    + entity.Zxbz + "', '"
-                    + entity.Hxmzfw + "', '"
-                    + entity.IntoTime + "', '"
-                    + entity.SellTime + "', '"
-                    + entity.Lpzt + "', '"
-                    + entity.HeatType + "', '"
-                    + entity.Wyf + "', '"
-                    + entity.Jtqk + "', '"
-                    + entity.Ptss + "', '"
-                    + entity.Developer + "', '"
-                    + entity.PayType + "', '"
-                    + entity.Tel + "', '"
-                    + entity.Intro + "')";
-            return AccessHelper.ExecuteNonQuery(strSql);
+                    + entity.AreaID + ", ?, ?, ?, ?, ?, ?, ?, "
+                    + entity.AvgPrice + ", ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql,
+                    CreateParam(entity.Ht_NameList), CreateParam(entity.LpName), CreateParam(entity.Addr), CreateParam(entity.Square),
+                    CreateParam(entity.Lhl), CreateParam(entity.Age), CreateParam(entity.Jzxs), CreateParam(entity.Zxbz),
+                    CreateParam(entity.Hxmzfw), CreateParam(entity.IntoTime), CreateParam(entity.SellTime), CreateParam(entity.Lpzt),
+                    CreateParam(entity.HeatType), CreateParam(entity.Wyf), CreateParam(entity.Jtqk), CreateParam(entity.Ptss),
+                    CreateParam(entity.Developer), CreateParam(entity.PayType), CreateParam(entity.Tel), CreateParam(entity.Intro));
         }
         #endregion
 
@@ -521,31 +506,16 @@ namespace Mimetia.Core
         public static int UpdateLpInfo(LpInfo entity)
         {
             string strSql = "UPDATE mfzf_lp SET Area_ID="
-                    + entity.AreaID + ", Ht_NameList='"
-                    + entity.Ht_NameList + "', LpName= '"
-                    + entity.LpName + "', Addr= '"
-                    + entity.Addr + "', Square= '"
-                    + entity.Square + "', lhl= '"
-                    + entity.Lhl + "', jzxs= '"
-                    + entity.Jzxs + "', Age= '"
-                    + entity.Age + "', AvgPrice="
-                    + entity.AvgPrice + ",zxbz= '"
-                    + entity.Zxbz + "', hxmzfw= '"
-                    + entity.Hxmzfw + "', IntoTime= '"
-                    + entity.IntoTime + "', SellTime= '"
-                    + entity.SellTime + "', lpzt= '"
-                    + entity.Lpzt + "', HeatType= '"
-                    + entity.HeatType + "', wyf= '"
-                    + entity.Wyf + "', jtqk= '"
-                    + entity.Jtqk + "', ptss= '"
-                    + entity.Ptss + "', Developer= '"
-                    + entity.Developer + "', PayType= '"
-                    + entity.PayType + "', Tel= '"
-                    + entity.Tel + "', Intro= '"
-                    + entity.Intro + "' WHERE (Lp_ID = "
+                    + entity.AreaID + ", Ht_NameList=?, LpName=?, Addr=?, Square=?, lhl=?, jzxs=?, Age=?, AvgPrice="
+                    + entity.AvgPrice + ", zxbz=?, hxmzfw=?, IntoTime=?, SellTime=?, lpzt=?, HeatType=?, wyf=?, jtqk=?, ptss=?, Developer=?, PayType=?, Tel=?, Intro=? WHERE (Lp_ID = "
                     + entity.LpID + ")";
 
-            return AccessHelper.ExecuteNonQuery(strSql);
+            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql,
+                    CreateParam(entity.Ht_NameList), CreateParam(entity.LpName), CreateParam(entity.Addr), CreateParam(entity.Square),
+                    CreateParam(entity.Lhl), CreateParam(entity.Jzxs), CreateParam(entity.Age), CreateParam(entity.Zxbz),
+                    CreateParam(entity.Hxmzfw), CreateParam(entity.IntoTime), CreateParam(entity.SellTime), CreateParam(entity.Lpzt),
+                    CreateParam(entity.HeatType), CreateParam(entity.Wyf), CreateParam(entity.Jtqk), CreateParam(entity.Ptss),
+                    CreateParam(entity.Developer), CreateParam(entity.PayType), CreateParam(entity.Tel), CreateParam(entity.Intro));
         }
         #endregion
 
@@ -699,6 +669,11 @@ namespace Mimetia.Core
                 parts[i] = Convert.ToInt32(parts[i]).ToString();
             }
             return String.Join(",", parts);
+        }
+
+        private static System.Data.OleDb.OleDbParameter CreateParam(object value)
+        {
+            return new System.Data.OleDb.OleDbParameter("?", Convert.ToString(value));
         }
 
         private static string ToNumber(string value)

@@ -135,7 +135,8 @@ namespace Mimetia.Core
                     strReVal += strParts[i].ToString() + ",";
                 }
             }
-            strReVal = strReVal.Substring(0, strReVal.Length - 1);
+            if (strReVal != "")
+                strReVal = strReVal.Substring(0, strReVal.Length - 1);
             return strReVal;
         }
 
@@ -177,14 +178,14 @@ namespace Mimetia.Core
             int state = Convert.ToInt32(State);
             int catid = Convert.ToInt32(Cat_ID);
             string newstitle = Public.CheckStrInput(News_Title);
-            strSql = "select * from news where News_State = 1 " + " and News_Title " + " like " + "'%" + newstitle + "%'";
+            strSql = "select * from news where News_Title " + " like " + "'%" + newstitle + "%'";
             if (state != -1)
             {
-                strSql = strSql + "and News_State =" + state;
+                strSql = strSql + " and News_State =" + state;
             }
             if (catid != -1)
             {
-                strSql = strSql + "and Cat_ID =" + catid;
+                strSql = strSql + " and Cat_ID =" + catid;
             }
 
             DataSet dsNews = AccessHelper.ExecuteDataset(connectionString, System.Data.CommandType.Text, strSql);
@@ -236,9 +237,9 @@ namespace Mimetia.Core
             string strWhere = "";
             string strKeyWords = "";
             string strSql = "";
-            // An empty keyword yields null rather than an empty DataSet, so callers must check for
-            // null.
-            if (strKeyWord != "")
+            // An empty or missing keyword yields null rather than an empty DataSet, so callers must
+            // check for null.
+            if (strKeyWord != null && strKeyWord != "")
             {
                 strKeyWords = PrepareKeyWord(strKeyWord);
                 // A comma at any position above 0 means there are several keywords. In that case

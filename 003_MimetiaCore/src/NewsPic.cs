@@ -15,8 +15,9 @@ namespace Mimetia.Core
             {
                 int index1 = 0, index2 = 0;
                 index1 = strContent.IndexOf("/UploadImages/");
-                // 14 is the length of "/UploadImages/". If the marker is missing, IndexOf gives -1
-                // and the substring starts at offset 13 rather than failing.
+                // 14 is the length of "/UploadImages/". Without the marker there is no picture.
+                if (index1 < 0)
+                    return "no.gif";
                 strContent = strContent.Substring(index1 + 14);//14个字符，去掉了/UploadImages/ 剩下文件名
                 index2 = strContent.IndexOf("\"");
                 // A missing closing quote gives -1, which throws and yields "no.gif". A null

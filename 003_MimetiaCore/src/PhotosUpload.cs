@@ -21,11 +21,13 @@ namespace Mimetia.Core
             return AccessHelper.ExecuteNonQuery(strSql);
         }
 
+        private static int fileNo;
+
         public static string GetNewFileName()
         {
-            //数据格式.年月日时分秒_随机数1-100.jpg
+            //数据格式.年月日时分秒_序号0-99.jpg
             string str = DateTime.Now.ToString().Replace(" ", "").Replace(":", "").Replace("-", "").Replace("/", "");
-            str += new Random().Next(100).ToString();
+            str += (System.Threading.Interlocked.Increment(ref fileNo) % 100).ToString();
             return str;
         }
     }

@@ -42,11 +42,11 @@ namespace Mimetia.Core
             else
             {
                 theString = theString.Replace("'", "''"); //不允许有单引号
-                theString = theString.Replace("<script>", "《script》");
-                theString = theString.Replace("<SCRIPT", "《script");
-                theString = theString.Replace("<script", "《script");
-                theString = theString.Replace("</script>", "《/script》");
-                theString = theString.Replace("</SCRIPT>", "《/script》");
+                theString = Regex.Replace(theString, "<script>", "《script》", RegexOptions.IgnoreCase);
+                theString = Regex.Replace(theString, "<SCRIPT", "《script", RegexOptions.IgnoreCase);
+                theString = Regex.Replace(theString, "<script", "《script", RegexOptions.IgnoreCase);
+                theString = Regex.Replace(theString, "</script>", "《/script》", RegexOptions.IgnoreCase);
+                theString = Regex.Replace(theString, "</SCRIPT>", "《/script》", RegexOptions.IgnoreCase);
                 return theString;
             }
         }
@@ -250,6 +250,45 @@ namespace Mimetia.Core
             if (HttpContext.Current.Request.Cookies["JalrirexZjAdmin"] != null)
                 return true;
             return false;
+        }
+        #endregion
+
+        #region 登录Cookie签名
+        /// <summary>
+        /// 签名用的密钥,每次程序启动时随机产生
+        /// </summary>
+        private static readonly byte[] cookieKey = new System.Security.Cryptography.HMACSHA256().Key;
+
+        /// <summary>
+        /// 给登录Cookie(User、VipUser、JalrirexZjAdmin)加上服务器签名,写入Cookie前调用
+        /// </summary>
+        public static void SignCookie(HttpCookie cookie)
+        {
+            cookie["Sign"] = GetCookieSign(cookie);
+        }
+
+        /// <summary>
+        /// 去掉请求中签名不符的登录Cookie,使其视为未登录,每个请求开始时调用
+        /// </summary>
+        public static void CheckCookieSign()
+        {
+            foreach (string name in new string[] { "User", "VipUser", "JalrirexZjAdmin" })
+            {
+                HttpCookie cookie = HttpContext.Current.Request.Cookies[name];
+                if (cookie != null && cookie["Sign"] != GetCookieSign(cookie))
+                    HttpContext.Current.Request.Cookies.Remove(name);
+            }
+        }
+
+        private static string GetCookieSign(HttpCookie cookie)
+        {
+            // 值先解码:浏览器可能把非ASCII字符以%编码送回
+            StringBuilder values = new StringBuilder(cookie.Name);
+            foreach (string key in cookie.Values.AllKeys)
+                if (key != "Sign")
+                    values.Append("&" + key + "=" + HttpUtility.UrlDecode(cookie.Values[key]));
+            using (System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(cookieKey))
+                return BitConverter.ToString(hmac.ComputeHash(Encoding.UTF8.GetBytes(values.ToString()))).Replace("-", "");
         }
         #endregion
 

@@ -80,12 +80,12 @@ namespace Mimetia.Core
 				int rows = AccessHelper.ExecuteNonQuery(sSql);
 
 				// The return value is the affected row count, normally 1. Any exception becomes
-				// -99, which callers must tell apart from 0.
+				// 0, a failure.
 				return rows;
 			}
 			catch (Exception)
 			{
-				return -99;
+				return 0;
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace Mimetia.Core
 			}
 			catch
 			{
-				return -99;
+				return 0;
 			}
         }
 
@@ -176,7 +176,7 @@ namespace Mimetia.Core
             }
             catch
             {
-                return -99;
+                return 0;
             }
         }
 
@@ -211,7 +211,7 @@ namespace Mimetia.Core
             strSql.Append("Email='" + SqlText(entity.Email) + "' ,");
             strSql.Append("Expire=" + entity.Expire + " ");
             // Only the ID is matched, so any listing can be edited. There is no try/catch here, so
-            // database errors reach the caller instead of becoming -99.
+            // database errors reach the caller instead of becoming 0.
             strSql.Append(" WHERE ID = " + entity.ID + "");
 
             return AccessHelper.ExecuteNonQuery(strSql.ToString());

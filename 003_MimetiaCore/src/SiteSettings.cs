@@ -35,9 +35,15 @@ namespace Mimetia.Core
         {
             BinaryFormatter binaryFormat = new BinaryFormatter();
             FileStream fileStream = new FileStream(filename, FileMode.Create);
-            //BinaryFormatter将类实例写入,并保存到流 
-            binaryFormat.Serialize(fileStream, setting);
-            fileStream.Close();
+            try
+            {
+                //BinaryFormatter将类实例写入,并保存到流 
+                binaryFormat.Serialize(fileStream, setting);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
         }
         /// <summary>
         /// 反序列化配置文件

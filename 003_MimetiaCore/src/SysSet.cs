@@ -120,7 +120,7 @@ namespace Mimetia.Core
             {
                 try
                 {
-                    if (HttpContext.Current.Request.Cookies["SysSet"]["EnableUploadImage"] == "1")
+                    if (Config.GetWebConfigInfo()["EnableUploadImage"].ToString() == "1") // 取自保存的网站设置,不取自Cookie
                     {
                         return true;
                     }
@@ -145,7 +145,7 @@ namespace Mimetia.Core
             {
                 try
                 {
-                    if (HttpContext.Current.Request.Cookies["SysSet"]["EnableImageAuditing"] == "1")
+                    if (Config.GetWebConfigInfo()["EnableImageAuditing"].ToString() == "1") // 取自保存的网站设置,不取自Cookie
                     {
                         return true;
                     }

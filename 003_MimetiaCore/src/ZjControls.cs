@@ -22,9 +22,9 @@ namespace Mimetia.Core
             {
                 if (cbl.Items[i].Selected)
                 {
-                    // The selected items' Text is collected, while SetCheckBoxListSelectValue
-                    // matches on Value. The two only round-trip when Text and Value are equal.
-                    vals += cbl.Items[i].Text + ",";
+                    // The selected items' Value is collected, as SetCheckBoxListSelectValue
+                    // matches on Value.
+                    vals += cbl.Items[i].Value + ",";
 
                 }
             }

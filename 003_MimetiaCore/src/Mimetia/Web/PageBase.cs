@@ -174,8 +174,8 @@ namespace Mimetia.Web
 				// 带上Return Url
 				try	// 127.0.0.1/Mimetia.Net/infoSys/ShowZfsf.aspx
 				{	
-					int i = url.IndexOf("/",7);
-					string ruel = "?ReturnUrl=" + url.Substring(i);
+					int i = url.IndexOf("/",url.IndexOf("://") + 3);
+					string ruel = "?ReturnUrl=" + HttpUtility.UrlEncode(url.Substring(i));
 					Response.Redirect(LoginUrl + ruel,false);
 				}
 				catch
@@ -185,6 +185,8 @@ namespace Mimetia.Web
 			}
 			else
 				Response.Redirect(LoginUrl,false);
+			// 未登录时不再处理页面事件
+			Response.End();
 		}
 		
 		/// <summary>

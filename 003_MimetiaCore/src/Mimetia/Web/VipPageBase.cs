@@ -29,7 +29,7 @@ namespace Mimetia.Web
 
 			// 重定向到会员登录页面
 			string root = Request.ApplicationPath == "/"?"":Request.ApplicationPath;
-			Response.Redirect(root + "/Login.aspx",false);
+			Response.Redirect(root + "/Login.aspx");
 		}
 	}
 }
