@@ -128,6 +128,36 @@ namespace Mimetia.Tests
         }
 
         [Fact]
+        public void Forms_PostedAfterLogoutOrByAnAdminWithoutTheModule_ChangeNothing()
+        {
+            site.Sql("INSERT INTO News_Admin(Admin_Name,Admin_UserName,Admin_Password,Admin_RightValue,Admin_Level,Admin_State) VALUES ('模块二员','t7two','pw','2',0,1);");
+            string gg = site.Sql("INSERT INTO News_Gg(Gg_Title,Gg_Author,Gg_Content) VALUES ('七号待审公告','站长','内容'); SELECT last_insert_rowid();");
+            string news = site.Sql("INSERT INTO News(Cat_ID,News_Title,News_State) VALUES (1,'七号待审新闻',0); SELECT last_insert_rowid();");
+            // each form as the administrator opened it, then posted once his login has ended and once
+            // by a colleague without the module who has logged in on the same computer
+            var forms = new[]
+            {
+                Tuple.Create("/Admin/Config/WebSiteCfg.aspx", Fields("webname", "七号越权", "btnSet", "保存设置"), "SELECT COUNT(*) FROM Config WHERE webname='七号越权';"),
+                Tuple.Create("/Admin/Config/WebConfig.aspx", Fields("webname", "七号越权", "btnSet", "保存设置"), "SELECT COUNT(*) FROM Config WHERE webname='七号越权';"),
+                Tuple.Create("/Admin/Config/ManageArea.aspx", Fields("txtName", "七号越权区", "txtOrderID", "1", "btnAdd", "新增"), "SELECT COUNT(*) FROM Area WHERE Area_Name='七号越权区';"),
+                Tuple.Create("/Admin/Config/ManageHouseType.aspx", Fields("txtName", "七号越权房型", "txtOrderID", "1", "btnAdd", "新增"), "SELECT COUNT(*) FROM HouseType WHERE Ht_Name='七号越权房型';"),
+                Tuple.Create("/Admin/SaveAccount.aspx", Fields("txtAccName", "越权", "txtUserName", "t7over", "txtPassword", "x", "c6", "6", "btnOk", "新增"), "SELECT COUNT(*) FROM News_Admin WHERE Admin_UserName='t7over';"),
+                Tuple.Create("/Admin/Manage_Cat.aspx", Fields("txtName", "七号越权类别", "txtOrderID", "1", "btnAdd", "添加"), "SELECT COUNT(*) FROM News_Cat WHERE Cat_Name='七号越权类别';"),
+                Tuple.Create("/Admin/Manage_Gg.aspx", Fields("Chk_ID", gg, "btnPass", "审核"), "SELECT Gg_State FROM News_Gg WHERE Gg_ID=" + gg + ";"),
+                Tuple.Create("/Admin/Manage_News.aspx", Fields("Chk_ID", news, "btnPass", "审核"), "SELECT News_State FROM News WHERE News_ID=" + news + ";"),
+            };
+            Browser admin = Login();
+            Browser other = Login("t7two", "pw");
+            foreach (var form in forms)
+            {
+                Page page = admin.Get(form.Item1);
+                Assert.EndsWith("/Admin/Login.aspx", new Browser(site).Post(page, form.Item2).Url.AbsolutePath);
+                Assert.EndsWith("/Admin/NoRight.htm", other.Post(page, form.Item2).Url.AbsolutePath);
+                Assert.Equal("0", site.Sql(form.Item3));
+            }
+        }
+
+        [Fact]
         public void VipCompanies_ListAndDelete()
         {
             site.Sql("INSERT INTO VipCompany(TypeId,UserName,CompanyName,IsPass,IsAllowModify) VALUES (2,'t7vip1','七号中介公司',1,0),(1,'t7vip2','七号开发公司',0,1);");

@@ -185,11 +185,11 @@ namespace Mimetia.Tests
             Assert.Contains("checked=\"checked\" value=\"公寓\"", form.Html);
 
             Page done = browser.Post(form, new Dictionary<string, string> {
-                { "LpName", "已修改楼盘" }, { "AvgPrice", "3600" }, { "ddlArea", "2" }, { "cblHouseType$2", "别墅" },
+                { "LpName", "King's 花园" }, { "AvgPrice", "3600" }, { "ddlArea", "2" }, { "cblHouseType$2", "别墅" },
                 { "SellTime", "2030-05-01" }, { "IntoTime", "2031-06-01" }, { "cblLpzt$1", "现房" }, { "btnSubmit", "提交" } });
             Assert.Equal("/MyVip/ManageNewHouseInfo.aspx?Lp_ID=" + id, done.Url.PathAndQuery);
-            Assert.Contains("楼盘：已修改楼盘", done.Text);
-            Assert.Equal("已修改楼盘|3600|2|公寓,别墅|现房", site.Sql("SELECT LpName,AvgPrice,Area_ID,Ht_NameList,lpzt FROM mfzf_lp WHERE Lp_ID=" + id + ";"));
+            Assert.Contains("楼盘：King's 花园", done.Text);
+            Assert.Equal("King's 花园|3600|2|公寓,别墅|现房", site.Sql("SELECT LpName,AvgPrice,Area_ID,Ht_NameList,lpzt FROM mfzf_lp WHERE Lp_ID=" + id + ";"));
 
             Page again = browser.Get("/NewHouse/UpdateNewHouse.aspx?Lp_ID=" + id);
             Assert.Contains("value=\"2030-05-01\"", again.Html);
@@ -204,6 +204,13 @@ namespace Mimetia.Tests
             Assert.Contains("登录信息已失效，请重新登录！", browser.Get("/NewHouse/UpdateNewHouse.aspx?Lp_ID=" + id).Text);
             Assert.DoesNotContain("value=\"未登录楼盘\"", browser.Get("/NewHouse/UpdateNewHouse.aspx?Lp_ID=" + id).Html);
             Assert.Contains("登录信息已失效，请重新登录！", browser.Get("/NewHouse/AddLpPhoto.aspx?Lp_ID=" + id + "&photoType=1").Text);
+
+            // the upload form opened while logged in, sent after the login has ended
+            Page form = Admin().Get("/NewHouse/AddLpPhoto.aspx?Lp_ID=" + id + "&photoType=1");
+            Page late = browser.Post(form, new Dictionary<string, string> { { "btnUpload", "上传" } },
+                new Dictionary<string, KeyValuePair<string, byte[]>> { { "File1", new KeyValuePair<string, byte[]>("pic.gif", new byte[100]) } });
+            Assert.Contains("登录信息已失效，请重新登录！", late.Text);
+            Assert.Equal("", site.Sql("SELECT LpWjImage FROM mfzf_lp WHERE Lp_ID=" + id + ";"));
         }
 
         [Fact]
@@ -284,6 +291,15 @@ namespace Mimetia.Tests
             Page deleted = browser.PostBack(renamed, Target(renamed, "删除"));
             Assert.Contains("暂无图片信息!", deleted.Text);
             Assert.Equal("园区大门", site.Sql("SELECT Photo_Title FROM mfzf_LpPhoto WHERE Lp_ID=" + id + ";"));
+
+            // deleting the only photo on the last page shows the page before
+            for (int i = 1; i <= 10; i++)
+                site.Sql("INSERT INTO mfzf_LpPhoto(Lp_ID,Photo_Type,Photo_Title,Photo_Url) VALUES (" + id + ",1,'园区" + i + "号','c.jpg');");
+            Page last = browser.Get("/NewHouse/LpPhotoList.aspx?Lp_ID=" + id + "&photoType=1&index=1");
+            Assert.Contains("园区10号", last.Text);
+            Page before = browser.PostBack(last, Target(last, "删除"));
+            Assert.Equal(200, before.Status);
+            Assert.Contains("园区9号", before.Text);
         }
     }
 }

@@ -68,7 +68,8 @@ namespace Mimetia.Tests
         {
             site.Sql("INSERT INTO VipCompany(TypeId,UserName,CompanyName,IsPass,IsTj) VALUES (2,'tjvip','首页推荐中介公司',1,1),(2,'notj','未推荐中介公司',1,0);" +
                      "INSERT INTO News(News_Title,News_State,News_Type,News_Hits) VALUES ('首页头条新闻',1,1,100000);" +
-                     "INSERT INTO News(News_Title,News_State,News_IsPicture,News_Content) VALUES ('首页图片新闻',1,1,'<img src=\"/News/UploadImages/pic1.jpg\">');" +
+                     "INSERT INTO News(News_Title,News_State,News_IsPicture,News_Content) VALUES ('无图的图片新闻',1,1,'<a href=\"/News/\">图</a>');" +
+                     "INSERT INTO News(News_Title,News_State,News_IsPicture,News_Content) VALUES ('首页图片新闻''精选''',1,1,'<img src=\"/News/UploadImages/pic1.jpg\">');" +
                      "INSERT INTO Imagelinks(imagelinks,linkurl,linktitle) VALUES ('http://link.example/logo.gif','http://link.example/','友情网站');");
             string vipId = site.Sql("SELECT VipId FROM VipCompany WHERE UserName='tjvip';");
             string newsId = site.Sql("SELECT News_ID FROM News WHERE News_Title='首页头条新闻';");
@@ -78,8 +79,8 @@ namespace Mimetia.Tests
             Assert.Contains("Vip中介 首页推荐中介公司", home.Text);
             Assert.DoesNotContain("未推荐中介公司", home.Text);
             Assert.Contains("/News/NewsDetails.aspx?News_Id=" + newsId + "\">首页头条新闻</a>", home.Html);
-            Assert.Contains("pics='/News/UploadImages/pic1.jpg", home.Html);
-            Assert.Contains("texts='首页图片新闻", home.Html);
+            Assert.Contains("pics='/News/UploadImages/pic1.jpg|/News/UploadImages/no.gif", home.Html);
+            Assert.Contains("texts='首页图片新闻\\u0027精选\\u0027|无图的图片新闻", home.Html);
             Assert.Contains("href=\"http://link.example/\"", home.Html);
             Assert.Contains("电话： 0000-0000000", home.Text);
             Assert.Matches("访问人次：[1-9][0-9]*", home.Text);
@@ -165,7 +166,7 @@ namespace Mimetia.Tests
             Assert.EndsWith("/Login.aspx", after.Url.AbsolutePath);
             Page member = browser.Get("/my/Index.aspx");
             Assert.EndsWith("/Login.aspx", member.Url.AbsolutePath);
-            Assert.Equal("ReturnUrl=/my/Index.aspx", member.Url.Query.TrimStart('?'));
+            Assert.Equal("ReturnUrl=%2fmy%2fIndex.aspx", member.Url.Query.TrimStart('?'));
         }
 
         [Fact]
@@ -175,10 +176,12 @@ namespace Mimetia.Tests
             string userId = site.Sql("SELECT User_ID FROM Users WHERE UserName='lister';");
             site.Sql("INSERT INTO RentSell(Type,User_ID,Area_ID,Ht_ID,Addr,Price) VALUES (1," + userId + ",1,1,'我的出租路',2000),(2," + userId + ",2,2,'我的出售路',90),(1,0,1,1,'别人的出租路',1000);");
             Browser browser = new Browser(site);
-            Assert.EndsWith("/Login.aspx", browser.Get("/my/myRentSell.aspx").Url.AbsolutePath);
+            Page login = browser.Get("/my/myRentSell.aspx?Page=1&from=mail");
+            Assert.EndsWith("/Login.aspx", login.Url.AbsolutePath);
 
-            LogIn(browser, "lister", "pw");
-            Page mine = browser.Get("/my/myRentSell.aspx");
+            // the login goes back to the page asked for, all its parameters kept
+            Page mine = browser.Post(login, new Dictionary<string, string> { { "txtUserName", "lister" }, { "txtPassword", "pw" }, { "imgLogin.x", "1" }, { "imgLogin.y", "1" } });
+            Assert.Equal("/my/myRentSell.aspx?Page=1&from=mail", mine.Url.PathAndQuery);
             Assert.Contains("出租信息 东城区 普通住宅 我的出租路", mine.Text);
             Assert.Contains("出售信息 西城区 公寓 我的出售路", mine.Text);
             Assert.DoesNotContain("别人的出租路", mine.Text);
@@ -215,14 +218,15 @@ namespace Mimetia.Tests
         [Fact]
         public void Forget_BySecurityQuestion_ShowsThePasswordForTheRightAnswerOnly()
         {
-            AddMember("asker", "qpass", "出生城市", "北京", "");
+            AddMember("asker", "qpass", "出生城市&区", "北京", "");
             Browser browser = new Browser(site);
             Page form = browser.Get("/Forget.aspx");
             Assert.Contains("您输入的用户名没有在本站注册过！", browser.Post(form, new Dictionary<string, string> { { "txtUserName", "nosuchuser" }, { "btnForget2", "下一步" } }).Text);
 
             Page question = browser.Post(form, new Dictionary<string, string> { { "txtUserName", "asker" }, { "btnForget2", "下一步" } });
             Assert.Equal("/Forget1.aspx?username=asker", question.Url.PathAndQuery);
-            Assert.Contains("密码提示问题： 出生城市", question.Text);
+            Assert.Contains("密码提示问题： 出生城市&区", question.Text);
+            Assert.Contains("出生城市&amp;区", question.Html);
 
             Page wrong = browser.Post(question, new Dictionary<string, string> { { "txtAnswer", "上海" }, { "btnQuestion", "取回密码" } });
             Assert.Contains("您输入的答案不正确，请重试！", wrong.Text);
@@ -369,18 +373,19 @@ namespace Mimetia.Tests
         public void VipCompany_RecommendationCardAndOwnPage_ShowTheCompany()
         {
             site.Sql("INSERT INTO VipCompany(TypeId,UserName,CompanyName,Addr,LinkMan,Tel,Fax,Post,Email,Url,Intro,JobInfo,LogoPath,IsPass,IsTj) VALUES " +
-                     "(1,'webvip','宏达开发公司','开发路1号','赵六','010-1111111','010-2222222','100000','hd@example.com','http://hd.example/','专注住宅开发','招聘销售经理','logo1.gif',1,1)," +
+                     "(1,'webvip','宏达&恒信开发公司','开发路1号','赵六','010-1111111','010-2222222','100000','hd@example.com','http://hd.example/','专注住宅开发','招聘销售经理','logo1.gif',1,1)," +
                      "(3,'nologo','无图商家','商家路','','','','','','','','','',1,1);");
             string vipId = site.Sql("SELECT VipId FROM VipCompany WHERE UserName='webvip';");
             Browser browser = new Browser(site);
 
             Page card = browser.Get("/Vip/Tj_Detail.aspx?ID=" + vipId);
-            Assert.Contains("宏达开发公司", card.Text);
+            Assert.Contains("宏达&amp;恒信开发公司", card.Html);
             Assert.Contains("地址 开发路1号 联系人 赵六 电话 010-1111111 传真 010-2222222 邮编 100000 Email hd@example.com 网址 http://hd.example/ 简介 专注住宅开发", card.Text);
             Assert.Contains("错误，当前记录不存在或已被删除！", browser.Get("/Vip/Tj_Detail.aspx?ID=999999").Text);
 
             Page web = browser.Get("/Vip/Web.aspx?id=" + vipId);
-            Assert.Contains("宏达开发公司 企业简介 专注住宅开发 招聘信息 招聘销售经理", web.Text);
+            Assert.Contains("宏达&恒信开发公司 企业简介 专注住宅开发 招聘信息 招聘销售经理", web.Text);
+            Assert.Contains("宏达&amp;恒信开发公司", web.Html);
             Assert.Contains("src=\"/UploadVipImages/logo1.gif\"", web.Html);
             Page noLogo = browser.Get("/Vip/Web.aspx?id=" + site.Sql("SELECT VipId FROM VipCompany WHERE UserName='nologo';"));
             Assert.Contains("暂无职位信息", noLogo.Text);

@@ -173,8 +173,8 @@ namespace Mimetia.Tests
             Assert.Contains("文件大小不能超过100k！", PostAdv(browser, "<p>大图</p>", "big.jpg", 101 * 1024, "small.gif").Text);
             Assert.Equal("|", site.Sql("SELECT Intro,LogoPath FROM VipCompany WHERE VipId=" + vipId + ";"));
 
-            PostAdv(browser, "<p>别的类型</p>", "logo.png", 1024, "logo2.bmp");
-            Assert.Equal("<p>别的类型</p>|", site.Sql("SELECT Intro,LogoPath FROM VipCompany WHERE VipId=" + vipId + ";"));
+            Assert.Contains("上传图片类型只能是JPG或GIF！", PostAdv(browser, "<p>别的类型</p>", "logo.png", 1024, "logo2.bmp").Text);
+            Assert.Equal("|", site.Sql("SELECT Intro,LogoPath FROM VipCompany WHERE VipId=" + vipId + ";"));
         }
 
         [Fact]

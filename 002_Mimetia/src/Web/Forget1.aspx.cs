@@ -47,7 +47,7 @@ namespace Mimetia.Web
 				lblQuestion.Text = "您注册时没有输入密码提示问题，不能取回密码。";
 				return;
 			}
-			lblQuestion.Text=question;
+			lblQuestion.Text=HttpUtility.HtmlEncode(question);
 		}
 
 		#region Web 窗体设计器生成的代码
@@ -94,7 +94,7 @@ namespace Mimetia.Web
 				lblQuestion.Text = "您在注册时没有输入密码提示问题，不能取回密码。";
 				return;
 			}
-			lblQuestion.Text=question;
+			lblQuestion.Text=HttpUtility.HtmlEncode(question);
 			if(answer!=txtAnswer.Value.Trim())
 			{
 				lblMsg.Text="您输入的答案不正确，请重试！";

@@ -65,6 +65,7 @@ namespace Mimetia.Web
 
 	    protected void Application_BeginRequest(Object sender, EventArgs e)
 	    {
+		    Mimetia.Core.Public.CheckCookieSign();
 		    this.Context.Response.Write("<!--安居信息平台-版权所有,欢迎商业注册-->");
 	    }
 

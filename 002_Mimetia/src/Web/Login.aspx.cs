@@ -99,6 +99,7 @@ namespace Mimetia.Web
 					cookie["LoginNum"] = (Convert.ToInt32(vipDr["LoginNum"]) + 1).ToString();
 					cookie["MaxZjNum"] = vipDr["MaxZjNum"].ToString();
 					cookie["MaxGrNum"] = vipDr["MaxGrNum"].ToString();
+					Mimetia.Core.Public.SignCookie(cookie);
 					Response.Cookies.Add(cookie);
 					Response.Redirect("MyVip/frame.aspx",true);
 				}
@@ -106,7 +107,7 @@ namespace Mimetia.Web
 			}
 		}
 
-		private static bool IsLocalUrl(string url)
+		internal static bool IsLocalUrl(string url)
 		{
 			string u = url.Trim();
 			if(u.StartsWith("//") || u.StartsWith("/\\") || u.StartsWith("\\") || u.IndexOfAny(new char[] {'\r', '\n', '\t'}) >= 0)

@@ -60,9 +60,8 @@ namespace Mimetia.Web
 				byte PageSize2 = Mimetia.Core.Public.GetPerPageSize();
 				
 				
-				// A missing or empty type alerts and stops before binding. Only these two cases
-				// are screened before byte.Parse below.
-				if(Request.QueryString["type"]==null || Request.QueryString["type"]=="") 
+				// A missing, empty or non-numeric type alerts and stops before binding.
+				if(!byte.TryParse(Request.QueryString["type"], out bType)) 
  
 				{                
 					 
@@ -92,7 +91,7 @@ namespace Mimetia.Web
 				objPds2.AllowPaging=true;
 				objPds2.PageSize=PageSize2;
 				int CurPage;    //当前页
-                if(Request.QueryString["Page"]!=null) 
+                if(Mimetia.Core.Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0) 
 				{                
 					CurPage = Convert.ToInt32(Request.QueryString["Page"]);                
 				}                

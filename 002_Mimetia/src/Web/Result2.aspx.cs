@@ -77,7 +77,7 @@ namespace Mimetia.Web
 					objPds2.AllowPaging=true;
 					objPds2.PageSize=PageSize2;
 					int CurPage;    //当前页
-                    if(Request.QueryString["Page"]!=null) 
+                    if(Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0) 
 					{                
 						CurPage = Convert.ToInt32(Request.QueryString["Page"]);                
 					}                

@@ -30,6 +30,7 @@ namespace Mimetia.Web
 			cookie["LoginNum"] = Encode(u.LoginNum);
 			cookie["UserCenterPath"] = Encode(Mimetia.Core.Public.GetUserCenterPath());
 			cookie["IsEnabledForum"] = "0";
+			Mimetia.Core.Public.SignCookie(cookie);
 			HttpContext.Current.Response.Cookies.Add(cookie);
 		}
 

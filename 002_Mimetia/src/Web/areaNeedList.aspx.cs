@@ -55,6 +55,7 @@ namespace Mimetia.Web
 				{
 					//非法进入处理
 					Response.Write("错误，请尝试从正确的链接进入系统！");
+					return;
 				}
 				//参数非空验证
 				if(Request.QueryString["Area_ID"]!="" && Request.QueryString["Area_ID"]!=null)
@@ -67,6 +68,7 @@ namespace Mimetia.Web
 				{
 					//非法进入处理
 					Response.Write("错误，请尝试从正确的链接进入系统！");
+					return;
 				}
 
 				DataTable dt = Mimetia.Core.Need.GetNeedListByTypeArea(bType, areaId);
@@ -77,7 +79,7 @@ namespace Mimetia.Web
 
 				int CurPage;
 
-				if(Request.QueryString["Page"]!=null)
+				if(Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
 					CurPage=Convert.ToInt32(Request.QueryString["Page"]);
 				else
 					CurPage=1;

@@ -70,7 +70,7 @@ namespace Mimetia.Web
 
 				int CurPage;
 				//判断当前页
-				if(Request.QueryString["Page"]!=null)
+				if(Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
 					CurPage=Convert.ToInt32(Request.QueryString["Page"]);
 				else
 					CurPage=1;

@@ -121,9 +121,8 @@ namespace Mimetia.Web
 		/// <returns></returns>
 		public  string GetSubString(string theString,int length)
 		{
-			// A string of exactly length characters also gets "...", so ("abcde", 5) gives
-			// "abcde...".
-			if(theString.Length>=length)
+			// Only a string longer than length is cut and gets "...".
+			if(theString.Length>length)
 			{
 				return theString.Substring(0,length)+"...";
 			}

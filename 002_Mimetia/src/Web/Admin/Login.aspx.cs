@@ -57,9 +57,10 @@ namespace Mimetia.Web.Admin
 				Response.Cookies["JalrirexZjAdmin"]["Level"] = dr["Admin_Level"].ToString();
 				Response.Cookies["JalrirexZjAdmin"]["RightValue"] = dr["Admin_RightValue"].ToString();
 				Response.Cookies["JalrirexZjAdmin"].Expires = new System.DateTime(0);
+				Public.SignCookie(Response.Cookies["JalrirexZjAdmin"]);
 				//返回页面
 				returnURL =Request.QueryString["ReturnURL"];
-				if(returnURL==null || returnURL=="")
+				if(returnURL==null || returnURL=="" || !Mimetia.Web.Login.IsLocalUrl(returnURL))
 				{
 					//默认跳转
 					Response.Redirect("Index.aspx",false);

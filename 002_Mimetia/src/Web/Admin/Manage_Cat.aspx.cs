@@ -55,18 +55,18 @@ namespace Mimetia.Web.Admin
 		{
 			// 在此处放置用户代码以初始化页面
 			WebName = ConfigurationSettings.AppSettings["Jalrirex_WebName"];
+			if (Request.Cookies["JalrirexZjAdmin"]!= null)
+			{
+				string Level = Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
+				string RightValue = Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
+				if (!Admin.IsHaveRight(5,RightValue,Level)) Response.Redirect("NoRight.htm");
+			}
+			else
+			{
+				Response.Redirect("Login.aspx");
+			}
 			if(!Page.IsPostBack) 
 			{
-				if (Request.Cookies["JalrirexZjAdmin"]!= null)
-				{
-					string Level = Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
-					string RightValue = Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
-					if (!Admin.IsHaveRight(5,RightValue,Level)) Response.Redirect("NoRight.htm",false);
-				}
-				else
-				{
-					Response.Redirect("Login.aspx",false);
-				}
 				BindGrid();
 			}
 		}

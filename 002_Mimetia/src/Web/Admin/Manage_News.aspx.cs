@@ -106,7 +106,7 @@ namespace Mimetia.Web.Admin
 			}
 			else
 			{
-				Response.Redirect("Login.aspx",false);
+				Response.Redirect("Login.aspx");
 			}
 		}
 		#region 成员方法

@@ -33,24 +33,23 @@ namespace Mimetia.Web.Admin
 		{
 			// 在此处放置用户代码以初始化页面
 			WebName=System.Configuration.ConfigurationSettings.AppSettings["Jalrirex_WebName"];
+			//权限检查
+			if(Request.Cookies["JalrirexZjAdmin"] != null)
+			{
+				string AdminLevel = Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
+				string AdminRightValue = Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
+				if(! Admin.IsHaveRight(6,AdminRightValue,AdminLevel))
+				{
+					//如果没有权限跳转到错误页面
+					Response.Redirect("NoRight.htm");
+				}
+			}
+			else
+			{
+				Response.Redirect("Login.aspx");
+			}
 			if(! Page.IsPostBack)
 			{
-				//权限检查
-				if(Request.Cookies["JalrirexZjAdmin"] != null)
-				{
-					string AdminLevel = Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
-					string AdminRightValue = Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
-					if(! Admin.IsHaveRight(6,AdminRightValue,AdminLevel))
-					{
-						//如果没有权限跳转到错误页面
-						Response.Redirect("NoRight.htm",false);
-					}
-				}
-				else
-				{
-					Response.Redirect("Login.aspx",false);
-				}
-				
 				string str =Request.QueryString["adminId"];
 				if(str==null || str == "")
 				{

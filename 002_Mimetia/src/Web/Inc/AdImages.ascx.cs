@@ -40,9 +40,9 @@ namespace Mimetia.Web.Inc
                 Links = Links.Remove(Links.Length - 1, 1);
             }
 
-            this.Page.RegisterClientScriptBlock("tp1", "<script type='text/javascript'>var links='" + Links + "'</script>");
-            this.Page.RegisterClientScriptBlock("tp2", "<script type='text/javascript'>var pics='" + ImageUrls + "'</script>");
-            this.Page.RegisterClientScriptBlock("tp3", "<script type='text/javascript'>var texts='" + Texts + "'</script>");
+            this.Page.RegisterClientScriptBlock("tp1", "<script type='text/javascript'>var links='" + HttpUtility.JavaScriptStringEncode(Links) + "'</script>");
+            this.Page.RegisterClientScriptBlock("tp2", "<script type='text/javascript'>var pics='" + HttpUtility.JavaScriptStringEncode(ImageUrls) + "'</script>");
+            this.Page.RegisterClientScriptBlock("tp3", "<script type='text/javascript'>var texts='" + HttpUtility.JavaScriptStringEncode(Texts) + "'</script>");
         }
 
 

@@ -38,7 +38,7 @@ namespace Mimetia.Web.MyVip
                 objPds.AllowPaging = true;
                 objPds.PageSize = PageSize;
                 //获得当前页码
-                if ((Request.QueryString["Page"] != null))
+                if (Core.Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
                 {
                     Current_Page = Convert.ToInt32(Request.QueryString["Page"]);
                 }

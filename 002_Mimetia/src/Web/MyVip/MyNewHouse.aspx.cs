@@ -54,7 +54,7 @@ namespace Mimetia.Web.MyVip
 
                 //当前页码
                 int CurPage;
-                if (Request.QueryString["Page"] != null)
+                if (Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
                 {
                     CurPage = Convert.ToInt32(Request.QueryString["Page"]);
                 }

@@ -50,7 +50,7 @@ namespace Mimetia.Web.MyVip
 
                 //当前页码
                 int curPage;
-                if (Request.QueryString["Page"] != null)
+                if (Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
                 {
                     curPage = Convert.ToInt32(Request.QueryString["Page"]);
                 }

@@ -154,8 +154,14 @@ namespace Mimetia.Web.MyVip
 
         private void btnSubmit_ServerClick(object sender, System.EventArgs e)
         {
+            lblMsg.Text = "";
             string _LogoPath = UpLoadImages(File1);
             string _Logo2Path = UpLoadImages(File2);
+            //图片未能上传时显示提示,不保存
+            if (lblMsg.Text != "")
+            {
+                return;
+            }
        
 
             int VipId = Mimetia.Core.CurrentVipUser.GetCurrentVipUser().VipId;

@@ -45,6 +45,7 @@ namespace Mimetia.Web.NewHouse
             if (Request.QueryString["photoType"] == null || Request.QueryString["photoType"] == "")
             {
                 Mimetia.Core.Public.MsgBox("错误，请尝试从正确的链接进入系统！", this);
+                return;
             }
 
             string strLp_ID = Request.QueryString["Lp_ID"];
@@ -115,6 +116,11 @@ namespace Mimetia.Web.NewHouse
 
         protected void btnUpload_Click(object sender, System.EventArgs e)
         {
+            //未登录时不上传
+            if (!(Mimetia.Core.Public.IsAdminLogin() || Mimetia.Core.Public.IsVipLogin()))
+            {
+                return;
+            }
             //提交地址    
             string _Lp_ID = Request.QueryString["Lp_ID"];           
             string fileName;            //原始文件名

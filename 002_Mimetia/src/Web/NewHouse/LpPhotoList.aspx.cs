@@ -21,21 +21,21 @@ namespace Mimetia.Web.NewHouse
         {
             lp_id = Request.QueryString["Lp_ID"];
             LpName = Request.QueryString["LpName"];//楼盘名称
+            photoType = Request.QueryString["photoType"];
+            switch (photoType)
+            {
+                case "1":
+                    PhotoTitle = "园区相册";
+                    break;
+                case "2":
+                    PhotoTitle = "楼盘户型图";
+                    break;
+                case "3":
+                    PhotoTitle = "样板间";
+                    break;
+            }
             if (!Page.IsPostBack)
             {
-                photoType = Request.QueryString["photoType"];
-                switch (photoType)
-                {
-                    case "1":
-                        PhotoTitle = "园区相册";
-                        break;
-                    case "2":
-                        PhotoTitle = "楼盘户型图";
-                        break;
-                    case "3":
-                        PhotoTitle = "样板间";
-                        break;
-                }
                 BindGrid();
             }
         }
@@ -65,6 +65,9 @@ namespace Mimetia.Web.NewHouse
             }
             else
             {
+                //删除后当前页已无图片时,回到最后一页
+                if (DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= dt.Rows.Count)
+                    DataGrid1.CurrentPageIndex = (dt.Rows.Count - 1) / DataGrid1.PageSize;
                 DataGrid1.DataSource = dt;
                 DataGrid1.DataBind();
             }

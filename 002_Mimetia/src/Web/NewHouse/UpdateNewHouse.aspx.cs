@@ -92,6 +92,11 @@ namespace Mimetia.Web.NewHouse
                 {
                     lpinfo = Lpzs.GetLpInfoById(lpId, vipId);
                 }
+                if (lpinfo == null)
+                {
+                    lblMsg.Text = "错误，请尝试从正确的链接进入系统！";
+                    return;
+                }
 
                 LpName.Text = lpinfo.LpName;
                 Addr.Text = lpinfo.Addr;

@@ -29,7 +29,7 @@ namespace Mimetia.Web.News
             Repeater1.DataSource = dt;
             Repeater1.DataBind();
             if (dt.Rows.Count == 0)
-                Response.Write("暂无新闻!");
+                this.Controls.Add(new LiteralControl("暂无新闻!"));
 
         }
         public string GetNewsTitleSummary(string strTitle)

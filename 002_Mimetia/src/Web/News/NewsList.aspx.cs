@@ -31,13 +31,13 @@ namespace Mimetia.Web.News
 		{
 			WebName=ConfigurationSettings.AppSettings["Webdiy_WebName"];
 
+			Webdiy_NewsBgColor=ConfigurationSettings.AppSettings["Webdiy_NewsBgColor"];
+			if(Webdiy_NewsBgColor==null || Webdiy_NewsBgColor=="")
+			{
+				Webdiy_NewsBgColor="#000000";
+			}
 			if(!Page.IsPostBack)
 			{
-				Webdiy_NewsBgColor=ConfigurationSettings.AppSettings["Webdiy_NewsBgColor"];
-				if(Webdiy_NewsBgColor==null || Webdiy_NewsBgColor=="")
-				{
-					Webdiy_NewsBgColor="#000000";
-				}
 				BindGrid();		
 			}
 		}

@@ -30,7 +30,8 @@ namespace Mimetia.Web.Vip
             if (!Page.IsPostBack)
             {
                 Id = Request.QueryString["ID"];
-                int IdInt = Convert.ToInt32(Id);
+                int IdInt;
+                int.TryParse(Id, out IdInt);
 
                 if (Id != null && Id != "")
                 {
@@ -38,15 +39,15 @@ namespace Mimetia.Web.Vip
                     Mimetia.Core.VipCompanyInfo _Company = Mimetia.Core.VipCompany.GetVipCompanyById(IdInt);
                     if (_Company != null)
                     {
-                        lblCompanyName.Text = _Company.CompanyName;
-                        lblLinkMan.Text = _Company.LinkMan;
-                        lblAddr.Text = _Company.Addr;
-                        lblTel.Text = _Company.Tel;
-                        lblFax.Text = _Company.Fax;
-                        lblEmail.Text = _Company.Email;
-                        lblUrl.Text = _Company.Url;
+                        lblCompanyName.Text = HttpUtility.HtmlEncode(_Company.CompanyName);
+                        lblLinkMan.Text = HttpUtility.HtmlEncode(_Company.LinkMan);
+                        lblAddr.Text = HttpUtility.HtmlEncode(_Company.Addr);
+                        lblTel.Text = HttpUtility.HtmlEncode(_Company.Tel);
+                        lblFax.Text = HttpUtility.HtmlEncode(_Company.Fax);
+                        lblEmail.Text = HttpUtility.HtmlEncode(_Company.Email);
+                        lblUrl.Text = HttpUtility.HtmlEncode(_Company.Url);
                         lblIntro.Text = _Company.Intro;
-                        lblPost.Text = _Company.Post;
+                        lblPost.Text = HttpUtility.HtmlEncode(_Company.Post);
 
                     }
                     else

@@ -60,15 +60,15 @@ namespace Mimetia.Web.Vip
                         litWebName.Text = SysSet.WebTitle;
                         litWebUrl.Text = SysSet.WebUrl;
 
-                        lblCompany.Text = _vipComInfo.CompanyName;
-                        lblAddr.Text = _vipComInfo.Addr;
-                        lblTel.Text = _vipComInfo.Tel;
-                        lblLinkMan.Text = _vipComInfo.LinkMan;
+                        lblCompany.Text = HttpUtility.HtmlEncode(_vipComInfo.CompanyName);
+                        lblAddr.Text = HttpUtility.HtmlEncode(_vipComInfo.Addr);
+                        lblTel.Text = HttpUtility.HtmlEncode(_vipComInfo.Tel);
+                        lblLinkMan.Text = HttpUtility.HtmlEncode(_vipComInfo.LinkMan);
 
-                        lblPost.Text = _vipComInfo.Post;
-                        lblFax.Text = _vipComInfo.Fax;
-                        lblEmail.Text = _vipComInfo.Email;
-                        lblUrl.Text = _vipComInfo.Url;
+                        lblPost.Text = HttpUtility.HtmlEncode(_vipComInfo.Post);
+                        lblFax.Text = HttpUtility.HtmlEncode(_vipComInfo.Fax);
+                        lblEmail.Text = HttpUtility.HtmlEncode(_vipComInfo.Email);
+                        lblUrl.Text = HttpUtility.HtmlEncode(_vipComInfo.Url);
                         lblIntro.Text = _vipComInfo.Intro;
 
                         lblJobInfo.Text = _vipComInfo.JobInfo==""?"暂无职位信息":_vipComInfo.JobInfo;

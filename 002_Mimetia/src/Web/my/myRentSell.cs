@@ -38,7 +38,7 @@ namespace Mimetia.Web.my
 				ps.PageSize = PageSize;
 				int curpage;
 				//判断当前页
-				if(Request.QueryString["Page"]!=null)
+				if(Mimetia.Core.Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
 					curpage = Convert.ToInt32(Request.QueryString["Page"]);
 				else
 					curpage = 1;

@@ -29,21 +29,21 @@ namespace Mimetia.AdminSys.Config
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			WebName=System.Configuration.ConfigurationSettings.AppSettings["Jalrirex_WebName"];
+			if(Request.Cookies["JalrirexZjAdmin"]!=null)
+			{
+				string myLevel=Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
+				string myRightValue=Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
+				if(!Mimetia.Core.Admin.IsHaveRight(1,myRightValue,myLevel))
+				{
+					Response.Redirect("../NoRight.htm");
+				}
+			}
+			else
+			{
+				Response.Redirect("../Login.aspx");
+			}
 			if(!Page.IsPostBack)
 			{
-				if(Request.Cookies["JalrirexZjAdmin"]!=null)
-				{
-					string myLevel=Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
-					string myRightValue=Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
-					if(!Mimetia.Core.Admin.IsHaveRight(1,myRightValue,myLevel))
-					{
-						Response.Redirect("../NoRight.htm",false);
-					}
-				}
-				else
-				{
-					Response.Redirect("../Login.aspx",false);
-				}
 				DataRow dr=Mimetia.Core.Config.GetWebConfigInfo();
 				if(dr!=null)
 				{

@@ -22,23 +22,22 @@ namespace Mimetia.AdminSys.Config
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if (Request.Cookies["JalrirexZjAdmin"] != null)
+			{
+				string StrAdminLevel=Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
+				string StrAdminRightValue=Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
+				if (!Mimetia.Core.Admin.IsHaveRight(1,StrAdminRightValue,StrAdminLevel))
+				{
+					Response.Redirect("../NoRight.htm");
+				}
+			}
+			else
+			{
+				Response.Redirect("../Login.aspx");
+			}
 			if(!Page.IsPostBack)
 			{
 				WebName=System.Configuration.ConfigurationSettings.AppSettings["Jalrirex_WebName"];
-				if (Request.Cookies["JalrirexZjAdmin"] != null)
-				{
-					string StrAdminLevel=Request.Cookies["JalrirexZjAdmin"]["Level"].ToString();
-					string StrAdminRightValue=Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString();
-					if (!Mimetia.Core.Admin.IsHaveRight(1,StrAdminRightValue,StrAdminLevel))
-					{
-						Response.Redirect("../NoRight.htm",false);
-					}
-				}
-				else
-				{
-					Response.Redirect("../Login.aspx",false);
-				}
-
 				DataRow myRow=Mimetia.Core.Config.GetPageConfigInfo();
 				if(myRow!=null)
 				{

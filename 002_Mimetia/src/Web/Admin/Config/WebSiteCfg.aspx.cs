@@ -34,16 +34,16 @@ namespace Mimetia.Admin.Config {
             WebSiteName = SysSet.WebTitle;
             radUploadImage.Attributes["onclick"] = "return IsShowControl()";
             radUrlReWriting.Attributes["onclick"] = "return IsShowControl()";
-            if (!this.Page.IsPostBack) {
         if (Request.Cookies["JalrirexZjAdmin"]!=null) {
         string AdminLevel = Request.Cookies["JalrirexZjAdmin"]["Level"].ToString(); 
         string AdminRight = Request.Cookies["JalrirexZjAdmin"]["RightValue"].ToString(); 
         if (!Mimetia.Core.Admin.IsHaveRight(1,AdminRight,AdminLevel)) {
-            Response.Redirect("../NoRight.htm",false);
+            Response.Redirect("../NoRight.htm");
         }
      } else{
-        Response.Redirect("../Login.aspx",false); 
+        Response.Redirect("../Login.aspx"); 
         }
+            if (!this.Page.IsPostBack) {
             System.Data.DataRow dr = Mimetia.Core.Config.GetWebConfigInfo();
             if (dr != null) {
                 weburl.Value = dr["weburl"].ToString();

@@ -54,7 +54,7 @@ namespace FeedBack
 			objPds.AllowPaging=true; 
 			objPds.PageSize=10;
 			int intCurrentPage;//当前第几页
-			if (Request.QueryString["Page"]!=null)
+			if(Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0)
 			{
 				intCurrentPage=Convert.ToInt32(Request.QueryString["Page"]);
 			}

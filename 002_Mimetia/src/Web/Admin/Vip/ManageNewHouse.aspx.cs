@@ -60,7 +60,7 @@ namespace Mimetia.Web.Admin.Vip
 		
 			//设置当前页面
 			int page;
-			if (Request.QueryString["Page"] != null) 
+			if (Public.IsInt(Request.QueryString["Page"]) && Convert.ToInt32(Request.QueryString["Page"]) > 0) 
 				page = Convert.ToInt32(Request.QueryString["Page"]); 
 			else 
 				page = 1;
