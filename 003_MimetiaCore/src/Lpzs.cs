@@ -489,12 +489,7 @@ namespace Mimetia.Core
                     + ", "
                     + entity.AreaID + ", ?, ?, ?, ?, ?, ?, ?, "
                     + entity.AvgPrice + ", ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql,
-                    CreateParam(entity.Ht_NameList), CreateParam(entity.LpName), CreateParam(entity.Addr), CreateParam(entity.Square),
-                    CreateParam(entity.Lhl), CreateParam(entity.Age), CreateParam(entity.Jzxs), CreateParam(entity.Zxbz),
-                    CreateParam(entity.Hxmzfw), CreateParam(entity.IntoTime), CreateParam(entity.SellTime), CreateParam(entity.Lpzt),
-                    CreateParam(entity.HeatType), CreateParam(entity.Wyf), CreateParam(entity.Jtqk), CreateParam(entity.Ptss),
-                    CreateParam(entity.Developer), CreateParam(entity.PayType), CreateParam(entity.Tel), CreateParam(entity.Intro));
+            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql, CreateLpParams(entity));
         }
         #endregion
 
@@ -506,16 +501,11 @@ namespace Mimetia.Core
         public static int UpdateLpInfo(LpInfo entity)
         {
             string strSql = "UPDATE mfzf_lp SET Area_ID="
-                    + entity.AreaID + ", Ht_NameList=?, LpName=?, Addr=?, Square=?, lhl=?, jzxs=?, Age=?, AvgPrice="
+                    + entity.AreaID + ", Ht_NameList=?, LpName=?, Addr=?, Square=?, lhl=?, Age=?, jzxs=?, AvgPrice="
                     + entity.AvgPrice + ", zxbz=?, hxmzfw=?, IntoTime=?, SellTime=?, lpzt=?, HeatType=?, wyf=?, jtqk=?, ptss=?, Developer=?, PayType=?, Tel=?, Intro=? WHERE (Lp_ID = "
                     + entity.LpID + ")";
 
-            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql,
-                    CreateParam(entity.Ht_NameList), CreateParam(entity.LpName), CreateParam(entity.Addr), CreateParam(entity.Square),
-                    CreateParam(entity.Lhl), CreateParam(entity.Jzxs), CreateParam(entity.Age), CreateParam(entity.Zxbz),
-                    CreateParam(entity.Hxmzfw), CreateParam(entity.IntoTime), CreateParam(entity.SellTime), CreateParam(entity.Lpzt),
-                    CreateParam(entity.HeatType), CreateParam(entity.Wyf), CreateParam(entity.Jtqk), CreateParam(entity.Ptss),
-                    CreateParam(entity.Developer), CreateParam(entity.PayType), CreateParam(entity.Tel), CreateParam(entity.Intro));
+            return AccessHelper.ExecuteNonQuery(AccessHelper.CONN_STRING_ACCESS, CommandType.Text, strSql, CreateLpParams(entity));
         }
         #endregion
 
@@ -669,6 +659,19 @@ namespace Mimetia.Core
                 parts[i] = Convert.ToInt32(parts[i]).ToString();
             }
             return String.Join(",", parts);
+        }
+
+        /// <summary>
+        /// 楼盘信息的文字和日期字段,按AddLpInfo与UpdateLpInfo中?的顺序
+        /// </summary>
+        private static System.Data.OleDb.OleDbParameter[] CreateLpParams(LpInfo entity)
+        {
+            return new System.Data.OleDb.OleDbParameter[] {
+                    CreateParam(entity.Ht_NameList), CreateParam(entity.LpName), CreateParam(entity.Addr), CreateParam(entity.Square),
+                    CreateParam(entity.Lhl), CreateParam(entity.Age), CreateParam(entity.Jzxs), CreateParam(entity.Zxbz),
+                    CreateParam(entity.Hxmzfw), CreateParam(entity.IntoTime), CreateParam(entity.SellTime), CreateParam(entity.Lpzt),
+                    CreateParam(entity.HeatType), CreateParam(entity.Wyf), CreateParam(entity.Jtqk), CreateParam(entity.Ptss),
+                    CreateParam(entity.Developer), CreateParam(entity.PayType), CreateParam(entity.Tel), CreateParam(entity.Intro) };
         }
 
         private static System.Data.OleDb.OleDbParameter CreateParam(object value)
