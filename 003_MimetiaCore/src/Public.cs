@@ -43,10 +43,8 @@ namespace Mimetia.Core
             {
                 theString = theString.Replace("'", "''"); //不允许有单引号
                 theString = Regex.Replace(theString, "<script>", "《script》", RegexOptions.IgnoreCase);
-                theString = Regex.Replace(theString, "<SCRIPT", "《script", RegexOptions.IgnoreCase);
                 theString = Regex.Replace(theString, "<script", "《script", RegexOptions.IgnoreCase);
                 theString = Regex.Replace(theString, "</script>", "《/script》", RegexOptions.IgnoreCase);
-                theString = Regex.Replace(theString, "</SCRIPT>", "《/script》", RegexOptions.IgnoreCase);
                 return theString;
             }
         }
